@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public static class CheckpointsCountSystem
+{
+    public static bool CanApply(CheckpointsData checkpointsData)
+    {
+        return checkpointsData.remainingTime > 0;
+    }
+
+    public static void Apply(CheckpointsData checkpointsData)
+    {
+        checkpointsData.DecreaseRemainingTime(Time.deltaTime * 1000);
+    }
+
+    public static void OnCheckpointCollected(CheckpointsData checkpointsData)
+    {
+        checkpointsData.IncreaseTotalCheckpoints(1);
+        checkpointsData.IncreaseRemainingTime(MagnitudeUtility.SecsToMillis(SingletonScriptableObject<Config>.Instance.rulesData.checkpointsExtraSecs));
+    }
+}

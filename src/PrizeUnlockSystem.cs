@@ -1,0 +1,18 @@
+using RSG;
+using UnityEngine;
+using KartGame.KartSystems;
+
+public static class PrizeUnlockSystem
+{
+    public static Promise Apply(Player player, CatalogBundle prize)
+    {
+        Promise promise = new Promise();
+
+        player.currencies.IncreaseCurrency(prize.BundledCurrency);
+        CurrencyService.IncreaseCurrency(prize.BundledCurrency.code, prize.BundledCurrency.value).Then(currency => {
+            promise.Resolve();
+        }).Catch(promise.Reject);
+
+        return promise;
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class TimeTrialTimeSystem : MonoBehaviour
+{
+    private float initialTime;
+
+    public TimeTrialTimeSystem()
+    {
+
+    }
+  
+    public static void Apply(TimeTrialData timeTrialData)
+    {
+        timeTrialData.IncreaseCurrentLapTime(Time.deltaTime * 1000);
+    }
+}
