@@ -2,6 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+/// <summary>
+/// Something on the map the player can collect.
+/// </summary>
+[Serializable]
+public class CollectableData
+{
+    public CollectableType type;
+}
+
 [Serializable]
 public class CollectableBoxData : CollectableData
 {

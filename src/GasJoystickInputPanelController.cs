@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Lofelt.NiceVibrations;
 
 /// <summary>
 /// Copies the four on-screen button values into the shared input data on every physics step.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Lofelt.NiceVibrations;
 
 /// <summary>
 /// RC-style pedals: one joystick's vertical axis covers both gas and brake.

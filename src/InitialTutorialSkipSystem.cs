@@ -1,4 +1,3 @@
-using KartGame.KartSystems;
 using System.Linq;
 using UnityEngine;
 using RSG;

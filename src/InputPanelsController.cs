@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using Lofelt.NiceVibrations;
 
 /// <summary>
 /// Picks one steering panel and one gas panel from the player's settings. The two choices are

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using RSG;
 
-using BayatGames.SaveGameFree;
 
 public static class PlayerDataUpdateSystem {
 
@@ -20,7 +19,7 @@ public static class PlayerDataUpdateSystem {
             playerData.vehiclesData.Init(customizationData);
             PlayerDataService.SetPlayerData(new List<string> {
         
-                nameof(StateData),
+                PlayerData.StateDataKey,
                 "VehiclesCustomizationsData",
                 "VehiclesStatsData",
                 nameof(AchievementsStateData)

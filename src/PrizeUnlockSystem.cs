@@ -1,6 +1,5 @@
 using RSG;
 using UnityEngine;
-using KartGame.KartSystems;
 
 public static class PrizeUnlockSystem
 {

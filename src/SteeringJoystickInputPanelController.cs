@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Lofelt.NiceVibrations;
 
 /// <summary>
 /// Two buttons give one steer value: left counts negative and right positive. For example, left 1

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Lofelt.NiceVibrations;
 
 /// <summary>
 /// Passes the steering wheel value straight through as steer, once per physics step.

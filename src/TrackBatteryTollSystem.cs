@@ -1,5 +1,4 @@
 using UnityEngine;
-using KartGame.KartSystems;
 
 public class TrackBatteryTollSystem 
 {

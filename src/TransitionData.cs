@@ -18,7 +18,7 @@ public class TransitionData
         this.time = time;
     }
 
-    public TransitionData(TransitionType type, string nextState, float time, bool showsLoader = false) : this(type, time)
+    public TransitionData(TransitionType type, string nextState, float time = 1f, bool showsLoader = false) : this(type, time)
     {
         this.nextState = nextState;
         this.showsLoader = showsLoader;

@@ -1,4 +1,3 @@
-using KartGame.KartSystems;
 using UnityEngine;
 
 public static class TurboRegenerationSystem

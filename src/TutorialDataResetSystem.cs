@@ -49,7 +49,7 @@ public static class TutorialDataResetSystem {
             nameof(AchievementsStateData),
             "VehiclesCustomizationsData",
             "VehiclesStatsData",
-            nameof(UserData)
+            PlayerData.UserDataKey
         }, playerData);
 
         // The local promise is only subscribed. Failures reject the shared promise.

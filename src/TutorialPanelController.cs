@@ -117,7 +117,7 @@ public class TutorialPanelController : BaseMonoBehaviour
 
     private void ShowIconPanel(TutorialIconData tutorialIconData)
     {
-        if (tutorialIconData.iconID == IconID.None)
+        if (tutorialIconData.iconID == TutorialIconID.None)
             return;
 
         iconController.Show(tutorialIconData);

@@ -41,3 +41,47 @@ public class PlayerData
     public PlayerVehiclesData vehiclesData = new PlayerVehiclesData();
     public AchievementsStateData achievementsStateData = new AchievementsStateData();
 }
+
+[Serializable]
+public class User
+{
+    public string id;
+    public string displayName;
+    public string created;
+    public string lastLogin;
+    /// <summary>
+    /// Empty until the server reports a location.
+    /// </summary>
+    public Location location = new Location(string.Empty, string.Empty);
+    public string avatarURL;
+    public string facebookID;
+    public string facebookUsername;
+
+    public User()
+    {
+    }
+
+    public User(string id, string displayName)
+    {
+        this.id = id;
+        this.displayName = displayName;
+    }
+
+    /// <summary>
+    /// A user with a linked Facebook account is a Facebook user, any other a guest.
+    /// </summary>
+    public UserType Type
+    {
+        get { return string.IsNullOrEmpty(facebookID) ? UserType.Guest : UserType.Facebook; }
+    }
+
+    public string DisplayName
+    {
+        get { return displayName ?? string.Empty; }
+    }
+
+    public string AvatarURL
+    {
+        get { return avatarURL; }
+    }
+}

@@ -1,4 +1,3 @@
-using KartGame.KartSystems;
 using RSG;
 
 public static class VehicleBatteryRechargeSystem

@@ -1,4 +1,3 @@
-using KartGame.KartSystems;
 using RSG;
 using UnityEngine;
 

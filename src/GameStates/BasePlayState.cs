@@ -108,12 +108,12 @@ namespace GameStates
         }
 
         /// <summary>
-        /// Reverse camera is entered only in Dynamic follow mode, but returning to follow happens
-        /// in any mode once the vehicle stops reversing.
+        /// Reverse camera is entered only in the ThirdPerson (dynamic follow) mode, but returning to
+        /// follow happens in any mode once the vehicle stops reversing.
         /// </summary>
         protected void ApplyReverseCameraSystem()
         {
-            if (SingletonScriptableObject<Config>.Instance.settingsData.cameraMode == CameraUtility.FollowMode.Dynamic &&
+            if (SingletonScriptableObject<Config>.Instance.settingsData.cameraMode == CameraMode.ThirdPerson &&
                 CameraController.Instance.InFollowState && currentVehicleController.data.inReverse)
             {
                 CameraController.Instance.ToReverseState();

@@ -1,6 +1,5 @@
 using System;
 using Facebook.Unity;
-using Purchasing;
 using UnityEngine;
 
 namespace GameStates

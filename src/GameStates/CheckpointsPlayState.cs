@@ -43,6 +43,10 @@ namespace GameStates
                 case TrackPointType.Start:
                     gameController.ToTransitionState(new TransitionData(TransitionType.ClearShot, typeof(CheckpointsCompleteState).ToString()));
                     break;
+                // A checkpoint adds one to the count and the extra seconds to the remaining time.
+                case TrackPointType.Checkpoint:
+                    CheckpointsCountSystem.OnCheckpointCollected(game.level.play.checkpointsData);
+                    break;
             }
         }
 

@@ -1,4 +1,3 @@
-using Purchasing;
 using UnityEngine;
 
 namespace GameStates

@@ -1,11 +1,4 @@
 using UnityEngine;
-using States;
-using Zorro;
-using Photon.Pun;
-using Photon.Realtime;
-using ExitGames.Client.Photon;
-using UI.Tutorial;
-using EvolveGames;
 
 namespace GameStates
 {

@@ -1,9 +1,4 @@
 using UnityEngine;
-using States;
-using UI.Tutorial;
-using RootMotion.Dynamics;
-using VehiclePhysics.Timeline;
-using EvolveGames;
 
 namespace GameStates
 {

@@ -82,6 +82,7 @@ namespace GameStates
 
             PlayerPanelController.ReturnButtonClickEvent += OnReturnButtonClickEvent;
             RCShopVehiclePanelController.BuyButtonClickEvent += OnBuyButtonClickEvent;
+            RCShopScreenController.VehicleButtonClickEvent += OnVehicleButtonClickEvent;
         }
 
         protected override void RemoveListeners()
@@ -90,6 +91,7 @@ namespace GameStates
 
             PlayerPanelController.ReturnButtonClickEvent -= OnReturnButtonClickEvent;
             RCShopVehiclePanelController.BuyButtonClickEvent -= OnBuyButtonClickEvent;
+            RCShopScreenController.VehicleButtonClickEvent -= OnVehicleButtonClickEvent;
         }
 
         private void ApplyVehicleUnlockingSystem(CatalogItemState catalogItemState, CatalogVehicle catalogVehicle)

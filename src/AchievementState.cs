@@ -1,0 +1,8 @@
+/// <summary>
+/// State of an achievement for the player.
+/// </summary>
+public enum AchievementState
+{
+    Pending,
+    Done
+}

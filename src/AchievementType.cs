@@ -1,0 +1,12 @@
+/// <summary>
+/// What an achievement checks.
+/// </summary>
+public enum AchievementType
+{
+    TotalDistance,
+    TotalSessions,
+    InventoryVehiclesCount,
+    InventoryUpgradedVehicleCount,
+    InventoryCustomizedVehicleCount,
+    PreviousVersionPlayerTutorialComplete
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// On-screen hold button for driving input: inputValue is 1 while the button is pressed and 0
+/// otherwise. The input panels read it every physics step.
+/// </summary>
+public class ButtonController : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
+{
+    public float inputValue;
+
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        inputValue = 1f;
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        inputValue = 0f;
+    }
+
+    /// <summary>
+    /// A button hidden while held would otherwise keep its input on.
+    /// </summary>
+    private void OnDisable()
+    {
+        inputValue = 0f;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Cloud script functions of the game server.
+/// </summary>
+public enum CloudScriptFunctionName
+{
+    UpdateUserInventoryItemCustomData
+}

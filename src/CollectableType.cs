@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of collectable on the map.
+/// </summary>
+public enum CollectableType
+{
+    Box
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Country codes the game checks.
+/// </summary>
+public enum CountryCode
+{
+    IN
+}

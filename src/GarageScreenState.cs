@@ -1,0 +1,10 @@
+/// <summary>
+/// The panel the garage screen shows.
+/// </summary>
+public enum GarageScreenState
+{
+    VehicleSelectionPanel,
+    CustomizationsPanel,
+    UpgradesPanel,
+    RechargesPanel
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Linq;
+using RSG;
+using UnityEngine;
+using UnityEngine.Purchasing;
+
+/// <summary>
+/// Sells the catalog's IAP items through the store (billing). The store's price strings go into
+/// the catalog's items; a purchase the store accepts raises ProcessPurchaseEvent, which grants it.
+/// </summary>
+public class IAPsSystem : MonoBehaviourSingleton<IAPsSystem>, IStoreListener
+{
+    #region Fields
+
+    public delegate void ProcessPurchaseEventHandler(string iapItemID);
+
+    /// <summary>
+    /// Raised with the catalog ID of an IAP item once the store has accepted its purchase.
+    /// </summary>
+    public static event ProcessPurchaseEventHandler ProcessPurchaseEvent = (iapItemID) => { };
+
+    private Catalog catalog;
+    private IStoreController storeController;
+    private IExtensionProvider extensionProvider;
+
+    #endregion
+
+    #region Properties
+
+    /// <summary>
+    /// True once the store has answered the initialization.
+    /// </summary>
+    private bool IsInitialized => storeController != null && extensionProvider != null;
+
+    #endregion
+
+    #region Methods
+
+    /// <summary>
+    /// Init method.
+    /// Registers every IAP item of the catalog with the store as a consumable product.
+    /// </summary>
+    public void Init(Catalog catalog)
+    {
+        this.catalog = catalog;
+
+        ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        catalog.iapItems.ForEach(iapItem => builder.AddProduct(iapItem.id, ProductType.Consumable));
+
+        UnityPurchasing.Initialize(this, builder);
+    }
+
+    /// <summary>
+    /// InitiatePurchase method.
+    /// Asks the store to buy the item; the answer comes through ProcessPurchase or OnPurchaseFailed.
+    /// </summary>
+    public void InitiatePurchase(string iapItemID)
+    {
+        if (!IsInitialized)
+        {
+            Debug.LogWarning("IAPs: the store is not initialized, " + iapItemID + " cannot be bought.");
+            return;
+        }
+
+        Product product = storeController.products.WithID(iapItemID);
+
+        if (product == null || !product.availableToPurchase)
+        {
+            Debug.LogWarning("IAPs: " + iapItemID + " is not available to purchase.");
+            return;
+        }
+
+        storeController.InitiatePurchase(iapItemID);
+    }
+
+    /// <summary>
+    /// RestorePurchases method.
+    /// Resolves with the restore's result message; restored purchases come through ProcessPurchase.
+    /// </summary>
+    public Promise<string> RestorePurchases()
+    {
+        Promise<string> promise = new Promise<string>();
+
+        if (!IsInitialized)
+        {
+            promise.Reject(new Exception("IAPs: the store is not initialized, purchases cannot be restored."));
+            return promise;
+        }
+
+        extensionProvider.GetExtension<IAppleExtensions>().RestoreTransactions(result =>
+        {
+            if (result)
+            {
+                promise.Resolve("IAPs: purchases restored.");
+            }
+            else
+            {
+                promise.Reject(new Exception("IAPs: restoring purchases failed."));
+            }
+        });
+
+        return promise;
+    }
+
+    #endregion
+
+    #region IStoreListener
+
+    /// <summary>
+    /// OnInitialized method.
+    /// Stores the store's localized price string in each IAP item of the catalog.
+    /// </summary>
+    public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
+    {
+        storeController = controller;
+        extensionProvider = extensions;
+
+        // A copy is walked, since SetIAPItem writes into the catalog's list.
+        foreach (CatalogIAPItem iapItem in catalog.iapItems.ToList())
+        {
+            Product product = controller.products.WithID(iapItem.id);
+
+            if (product != null)
+            {
+                iapItem.localizedPriceString = product.metadata.localizedPriceString;
+                catalog.SetIAPItem(iapItem);
+            }
+        }
+    }
+
+    /// <summary>
+    /// OnInitializeFailed method.
+    /// </summary>
+    public void OnInitializeFailed(InitializationFailureReason error)
+    {
+        Debug.LogWarning("IAPs: the store failed to initialize: " + error);
+    }
+
+    /// <summary>
+    /// ProcessPurchase method.
+    /// Called by the store for a purchase it accepted; only an item of the catalog is granted.
+    /// </summary>
+    public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)
+    {
+        string iapItemID = e.purchasedProduct.definition.id;
+
+        if (catalog.GetIAPItemByID(iapItemID) == null)
+        {
+            Debug.LogWarning("IAPs: purchase of unknown product " + iapItemID + " ignored.");
+        }
+        else
+        {
+            ProcessPurchaseEvent(iapItemID);
+        }
+
+        return PurchaseProcessingResult.Complete;
+    }
+
+    /// <summary>
+    /// OnPurchaseFailed method.
+    /// </summary>
+    public void OnPurchaseFailed(Product product, PurchaseFailureReason reason)
+    {
+        Debug.LogWarning("IAPs: purchase of " + product.definition.id + " failed: " + reason);
+    }
+
+    #endregion
+}

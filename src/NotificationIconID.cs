@@ -1,0 +1,9 @@
+/// <summary>
+/// Icons of the in-game notifications.
+/// </summary>
+public enum NotificationIconID
+{
+    CO,
+    WR,
+    XP
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Parts of a vehicle that customizations belong to.
+/// </summary>
+public enum PartID
+{
+    Chassis,
+    Glass,
+    Rim,
+    Spoiler,
+    Spring,
+    Tire,
+    Vinyl
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Score kind that ends a track's statistic name.
+/// </summary>
+public enum ScoreType
+{
+    Total
+}

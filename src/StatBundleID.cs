@@ -1,0 +1,9 @@
+/// <summary>
+/// Stat bundles of the catalog; their ids are these names.
+/// </summary>
+public enum StatBundleID
+{
+    BatteryFifth,
+    BatteryHalf,
+    BatteryRecharge
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Device language names the game checks.
+/// </summary>
+public enum SystemLanguageID
+{
+    English,
+    Hindi,
+    Unknown
+}

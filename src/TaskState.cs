@@ -1,0 +1,9 @@
+/// <summary>
+/// Life of a task.
+/// </summary>
+public enum TaskState
+{
+    Ready,
+    Running,
+    Stopped
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Points of a track that the car crosses.
+/// </summary>
+public enum TrackPointType
+{
+    Start,
+    FinishLine,
+    Checkpoint
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// State of a track for the player.
+/// </summary>
+public enum TrackState
+{
+    Available,
+    Complete
+}

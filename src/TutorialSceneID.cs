@@ -1,0 +1,10 @@
+/// <summary>
+/// Tutorial scenes.
+/// </summary>
+public enum TutorialSceneID
+{
+    Intro,
+    RCShop,
+    NoBatteryLeft,
+    PreviousVersionPlayerTutorialComplete
+}

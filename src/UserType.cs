@@ -1,0 +1,8 @@
+/// <summary>
+/// How the user signed in.
+/// </summary>
+public enum UserType
+{
+    Guest,
+    Facebook
+}

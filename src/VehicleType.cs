@@ -1,0 +1,8 @@
+/// <summary>
+/// Kinds of vehicle; parts can be limited to one kind.
+/// </summary>
+public enum VehicleType
+{
+    Racing,
+    OffRoad
+}

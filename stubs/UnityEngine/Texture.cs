@@ -1,0 +1,11 @@
+// Stand-in for Unity's UnityEngine.Texture: an image asset by name and size (no pixels).
+namespace UnityEngine
+{
+    /// <summary>An image asset by name and size; no pixels are kept.</summary>
+    public class Texture : Object
+    {
+        public int width { get; set; }
+
+        public int height { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for Unity's UnityEngine.UI.Graphic: a drawn UI element with a tint colour; nothing is drawn.
+namespace UnityEngine.UI
+{
+    /// <summary>A UI element that would be drawn, with its tint colour.</summary>
+    public abstract class Graphic : MonoBehaviour
+    {
+        public Color color { get; set; } = Color.white;
+    }
+}

@@ -1,0 +1,81 @@
+// Stand-in for Unity's UnityEngine.WWW: a download, here without a network.
+using System;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// A file:// URL reads the file at once; any other URL ends at once with the error
+    /// "no network". A coroutine can yield it.
+    /// </summary>
+    public class WWW : CustomYieldInstruction
+    {
+        Texture2D downloadedTexture;
+
+        public WWW(string url)
+        {
+            this.url = url;
+            bytes = new byte[0];
+            if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+            {
+                try
+                {
+                    bytes = File.ReadAllBytes(new Uri(url).LocalPath);
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                {
+                    error = e.Message;
+                }
+            }
+            else
+            {
+                error = "no network";
+            }
+        }
+
+        public string url { get; }
+
+        public byte[] bytes { get; }
+
+        /// <summary>Null when the download succeeded.</summary>
+        public string error { get; }
+
+        public bool isDone
+        {
+            get { return true; }
+        }
+
+        public float progress
+        {
+            get { return 1f; }
+        }
+
+        public string text
+        {
+            get { return Encoding.UTF8.GetString(bytes); }
+        }
+
+        /// <summary>The downloaded image (a blank texture when nothing was downloaded).</summary>
+        public Texture2D texture
+        {
+            get
+            {
+                if (downloadedTexture == null)
+                {
+                    downloadedTexture = new Texture2D(2, 2);
+                    if (bytes.Length > 0)
+                    {
+                        downloadedTexture.LoadImage(bytes);
+                    }
+                }
+                return downloadedTexture;
+            }
+        }
+
+        public override bool keepWaiting
+        {
+            get { return !isDone; }
+        }
+    }
+}
