@@ -51,7 +51,7 @@ public class GarageColorCustomizationPanelController : BaseMonoBehaviour
             color =>
             {
                 // Hex is written without alpha, so any alpha from the picker is lost.
-                vehicleCustomization.value = ColorUtility.ToHtmlStringRGB(color);
+                vehicleCustomization.value = "#" + ColorUtility.ToHtmlStringRGB(color);
                 OnClick(vehicleCustomization);
             });
 

@@ -60,4 +60,13 @@ public class State : MonoBehaviour
     protected virtual void RemoveListeners()
     {
     }
+
+    /// <summary>
+    /// The listeners are on static events, which outlive the object: a state destroyed while
+    /// current (on quit or when its scene goes) takes its handlers off them.
+    /// </summary>
+    private void OnDestroy()
+    {
+        RemoveListeners();
+    }
 }

@@ -45,6 +45,8 @@ namespace GameStates
             // item.
             CatalogIAPItem catalogIAPItem = game.catalog.GetIAPItemByID(iapItemID) as CatalogIAPItem;
 
+            game.session.hasMadePurchase = true;
+
             notificationsPanelController.Show(new Notification(MonoBehaviourSingleton<LocalizationSystem>.Instance.Localize("Notification.IAPPurchase.Title"),
                                               MonoBehaviourSingleton<LocalizationSystem>.Instance.Localize("Notification.IAPPurchase.Content", catalogIAPItem.BundledCurrency.value.ToString()),
              () => rateUsPanelController.Show()));

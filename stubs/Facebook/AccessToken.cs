@@ -1,14 +1,10 @@
 // Stand-in for Facebook's Facebook.Unity.AccessToken: the token of the signed-in user.
 namespace Facebook.Unity
 {
-    /// <summary>
-    /// The token of the signed-in user. The stand-in's token string is
-    /// <see cref="StandInTokenPrefix"/> followed by the user id.
-    /// </summary>
+    /// <summary>The token of the signed-in user. The stand-in's token string is "local-test-token-" and the user id.</summary>
     public class AccessToken
     {
-        /// <summary>Stand-in member: what every token string starts with, before the user id.</summary>
-        public const string StandInTokenPrefix = "local-test-token-";
+        const string TokenPrefix = "local-test-token-";
 
         /// <summary>The token of the signed-in user; null while signed out.</summary>
         public static AccessToken CurrentAccessToken { get; internal set; }
@@ -19,7 +15,7 @@ namespace Facebook.Unity
         internal AccessToken(string userId)
         {
             UserId = userId;
-            TokenString = StandInTokenPrefix + userId;
+            TokenString = TokenPrefix + userId;
         }
     }
 }

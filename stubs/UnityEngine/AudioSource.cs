@@ -1,28 +1,36 @@
-// Stand-in for Unity's UnityEngine.AudioSource: a sound player's settings and state; no sound is made and no clock runs.
+// Stand-in for Unity's UnityEngine.AudioSource: a sound player's settings and state; no sound is made.
 namespace UnityEngine
 {
     /// <summary>
-    /// A sound player's settings and state. No sound is made and no clock runs: a source plays from
-    /// Play until Stop.
+    /// A sound player's settings and state. No sound is made: a looping source plays from Play
+    /// until Stop, any other until its clip's length has passed in simulated time.
     /// </summary>
     public class AudioSource : Behaviour
     {
+        private bool playing;
+
+        private float endTime;
+
         public AudioClip clip { get; set; }
 
         public bool loop { get; set; }
 
         public bool mute { get; set; }
 
-        public bool isPlaying { get; private set; }
+        public bool isPlaying
+        {
+            get { return playing && (loop || Time.time < endTime); }
+        }
 
         public void Play()
         {
-            isPlaying = true;
+            playing = true;
+            endTime = Time.time + (clip != null ? clip.length : 0);
         }
 
         public void Stop()
         {
-            isPlaying = false;
+            playing = false;
         }
     }
 }
