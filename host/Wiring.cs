@@ -23,6 +23,17 @@ public class Wiring
     public readonly Dictionary<string, int> listSizes = new Dictionary<string, int>();
 
     /// <summary>
+    /// Components added beside the one a "Type.field" reference is made with (for a GameObject
+    /// reference, the components it holds).
+    /// </summary>
+    public readonly Dictionary<string, Type[]> extras = new Dictionary<string, Type[]>();
+
+    /// <summary>
+    /// References, by "Type.field", that the scene leaves empty (set while the game runs).
+    /// </summary>
+    public readonly HashSet<string> skipped = new HashSet<string>();
+
+    /// <summary>
     /// Inactive holder of the prefabs, so they are never awake themselves.
     /// </summary>
     public readonly Transform prefabs;
@@ -67,13 +78,18 @@ public class Wiring
         {
             var type = field.FieldType;
             var value = field.GetValue(component);
+            string key = field.DeclaringType.Name + "." + field.Name;
             bool isPrefab = field.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
             Transform parent = isPrefab ? prefabs : component.transform;
+            if (skipped.Contains(key))
+            {
+                continue;
+            }
 
-            if (value is IList list && list.Count == 0 && listSizes.TryGetValue(field.DeclaringType.Name + "." + field.Name, out int size))
+            if (value is IList list && list.Count == 0 && listSizes.TryGetValue(key, out int size))
             {
                 Type item = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-                var items = Enumerable.Range(0, size).Select(i => Reference(item, field.Name + i, parent, path)).ToList();
+                var items = Enumerable.Range(0, size).Select(i => Reference(item, field.Name + i, parent, path, key)).ToList();
                 if (type.IsArray)
                 {
                     var array = Array.CreateInstance(item, size);
@@ -87,7 +103,7 @@ public class Wiring
             }
             else if (value == null || (value is UnityEngine.Object o && !o))
             {
-                object reference = Reference(type, field.Name, parent, path);
+                object reference = Reference(type, field.Name, parent, path, key);
                 if (reference != null)
                 {
                     field.SetValue(component, reference);
@@ -96,11 +112,13 @@ public class Wiring
         }
     }
 
-    object Reference(Type type, string name, Transform parent, List<Component> path)
+    object Reference(Type type, string name, Transform parent, List<Component> path, string key)
     {
         if (type == typeof(GameObject))
         {
-            return Child(name, parent);
+            var go = Child(name, parent);
+            AddExtras(go, key, path);
+            return go;
         }
         if (type == typeof(Transform))
         {
@@ -116,7 +134,7 @@ public class Wiring
             {
                 return known;
             }
-            var onPath = path.LastOrDefault(c => type.IsInstanceOfType(c));
+            var onPath = path.LastOrDefault(c => c.GetType() == type);
             if (onPath != null)
             {
                 return onPath;
@@ -129,7 +147,13 @@ public class Wiring
                     return null;
                 }
             }
-            return path.Count > 8 ? null : Make(type, name, parent, path);
+            if (path.Count > 8)
+            {
+                return null;
+            }
+            var made = Make(type, name, parent, path);
+            AddExtras(made.gameObject, key, path);
+            return made;
         }
         if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
         {
@@ -138,6 +162,21 @@ public class Wiring
             return asset;
         }
         return null;
+    }
+
+    void AddExtras(GameObject go, string key, List<Component> path)
+    {
+        if (extras.TryGetValue(key, out Type[] types))
+        {
+            foreach (var type in types)
+            {
+                var extra = go.AddComponent(type);
+                if (type.Assembly == typeof(ViewController).Assembly)
+                {
+                    Fill(extra, path);
+                }
+            }
+        }
     }
 
     static IEnumerable<FieldInfo> SerializedFields(Type type)
