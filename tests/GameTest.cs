@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PlayFab;
+using PlayFab.ClientModels;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Each test plays the game from a fresh start on its own phone (a new data folder), through the
+/// host's scenes. An exception or error the game logs fails the test.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "rc-test-" + Guid.NewGuid().ToString("N"));
+
+    protected readonly List<string> errors = new List<string>();
+
+    protected readonly List<string> logs = new List<string>();
+
+    protected GameTest()
+    {
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
+        Application.logMessageReceived += OnLog;
+    }
+
+    protected static GameController Controller => HostGame.Controller;
+
+    protected static Game Game => HostGame.Controller.game;
+
+    protected static ViewController View => HostGame.Controller.viewController;
+
+    /// <summary>
+    /// Starts the game and runs it to the title screen.
+    /// </summary>
+    protected void Boot()
+    {
+        HostGame.Start(dataPath);
+        Assert.True(HostGame.RunUntilState("TitleState"), "title not reached: " + HostGame.CurrentStateName);
+    }
+
+    protected static void Click(Button button)
+    {
+        Assert.True(button.gameObject.activeInHierarchy, button.name + " is not shown");
+        button.OnPointerClick(new PointerEventData(EventSystem.current));
+        Engine.Step();
+    }
+
+    protected static void Click(object owner, string buttonField)
+    {
+        Click(Get<Button>(owner, buttonField));
+    }
+
+    protected static T Get<T>(object owner, string field)
+    {
+        return (T)BootScene.Get(owner, field);
+    }
+
+    protected static void RunUntilState(string stateName, float maxSeconds = 30)
+    {
+        Assert.True(HostGame.RunUntilState(stateName, maxSeconds), stateName + " not reached: " + HostGame.CurrentStateName);
+    }
+
+    /// <summary>
+    /// The player's balance of a currency on the server.
+    /// </summary>
+    protected static int ServerBalance(string currency)
+    {
+        int balance = -1;
+        PlayFabClientAPI.GetUserInventory(new GetUserInventoryRequest(), result => balance = result.VirtualCurrency.TryGetValue(currency, out int value) ? value : 0, error => { });
+        return balance;
+    }
+
+    void OnLog(string condition, string stackTrace, LogType type)
+    {
+        logs.Add(condition);
+        if (type == LogType.Exception || type == LogType.Error)
+        {
+            errors.Add(condition + "\n" + stackTrace);
+        }
+    }
+
+    public virtual void Dispose()
+    {
+        Application.logMessageReceived -= OnLog;
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
+        Assert.Empty(errors);
+    }
+}

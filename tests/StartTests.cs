@@ -1,0 +1,36 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StartTests : GameTest
+{
+    [Fact]
+    public void NewPlayerReachesTitleWithGuestNameAndStartPrize()
+    {
+        Boot();
+
+        Assert.True(Get<GameObject>(View.titleScreenController, "titlePanel").activeSelf);
+        Assert.Equal(Config.Instance.guestDisplayName, Game.player.user.displayName);
+        int prize = Game.catalog.prizes.First(p => p.id == Config.Instance.playerInitPrizeID).bundledCurrencies.First(c => c.code == CurrencyCode.CO).value;
+        Assert.Equal(prize, Game.player.currencies.coins.value);
+        Assert.Equal(prize, ServerBalance("CO"));
+        Assert.Equal(1, Game.player.data.userData.totalSessions);
+    }
+
+    [Fact]
+    public void UnreachableServerShowsNoConnectionUntilTryAgainReachesIt()
+    {
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", "1");
+        HostGame.Start(dataPath);
+        Engine.Run(1);
+        errors.Clear();
+        var noConnection = Get<GameObject>(View.titleScreenController, "noConnectionPanel");
+        Assert.True(noConnection.activeInHierarchy);
+
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
+        Click(View.titleScreenController, "tryToConnectButton");
+        RunUntilState("TitleState");
+        Assert.False(noConnection.activeSelf);
+    }
+}
