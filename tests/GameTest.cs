@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using PlayFab;
 using PlayFab.ClientModels;
@@ -39,6 +40,26 @@ public abstract class GameTest : IDisposable
     {
         HostGame.Start(dataPath);
         Assert.True(HostGame.RunUntilState("TitleState"), "title not reached: " + HostGame.CurrentStateName);
+    }
+
+    /// <summary>
+    /// Starts a new player and plays the initial tutorial: Play, the scenes' continue buttons, a
+    /// first car bought in the RC shop with the start prize, then back to driving on the map.
+    /// </summary>
+    protected void BootWithCar(VehicleID vehicleID = VehicleID.Classic)
+    {
+        Boot();
+        Click(View.titleScreenController, "playButton");
+        while (HostGame.CurrentStateName != "RCShopState")
+        {
+            RunUntilState("TutorialState");
+            Click(View.tutorialPanelController, "continueButton");
+        }
+        var panels = Get<List<RCShopVehiclePanelController>>(View.rcShopScreenController, "vehiclePanelControllers");
+        Click(panels[(int)vehicleID], "buyButton");
+        Assert.True(Game.player.inventory.HasVehicle(vehicleID.ToString()));
+        Click(View.playerPanelController, "returnButton");
+        RunUntilState("MapPlayState");
     }
 
     protected static void Click(Button button)
@@ -86,6 +107,6 @@ public abstract class GameTest : IDisposable
     {
         Application.logMessageReceived -= OnLog;
         Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
-        Assert.Empty(errors);
+        Assert.True(errors.Count == 0, string.Join("\n", errors));
     }
 }

@@ -141,9 +141,11 @@ namespace GameStates
 
         private void HideTutorialSceneScreens()
         {
-            // Both screens are hidden, whichever one was shown.
+            // Both screens are hidden, whichever one was shown, and the button-less player panel,
+            // so the next state shows its own.
             garageScreenController.Hide();
             rcShopScreenController.Hide();
+            playerPanelController.Hide();
         }
     }
 }
