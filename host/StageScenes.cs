@@ -28,7 +28,9 @@ public static class StageScenes
         wiring.listSizes["CollectablesController.goldBoxesSpawnPoints"] = 1;
         wiring.listSizes["CollectablesController.premiumBoxesSpawnPoints"] = 1;
         wiring.extras["CollectablesController.boxPrefabs"] = new[] { typeof(Collider), typeof(AudioSourceController) };
+        wiring.extras["CollectableController.onTriggerEnterPSPrefab"] = new[] { typeof(ParticleSystem) };
         var stage = Stage<StageMapController>(wiring, StageID.Map, ClearShot());
+        stage.spawnPoints[0].position = new Vector3(0, 0, -40);
         foreach (MapSpotID id in Enum.GetValues(typeof(MapSpotID)))
         {
             if (id == MapSpotID.None)
@@ -61,37 +63,38 @@ public static class StageScenes
         wiring.listSizes["TrackController.spawnPoints"] = 1 + Config.Instance.rulesData.rivalAmount;
         wiring.listSizes["TrackWaypointsController.waypoints"] = 8;
         var stage = Stage<StageTrackController>(wiring, stageID, ClearShot());
-        var tracks = trackIDs.Select(id =>
+        var tracks = trackIDs.Select((id, index) =>
         {
             var track = wiring.Make<TrackController>(id.ToString(), stage.transform);
             track.trackID = id;
-            Lay(track);
+            Lay(track, 50 + 20 * index);
             return track;
         }).ToList();
         BootScene.Set(stage, "trackControllers", tracks);
     }
 
     /// <summary>
-    /// A round track of radius 50 driven anticlockwise seen from above: the spawn points behind
-    /// the start line, the waypoints around the circle facing the way to drive, the start and
-    /// finish line at the first waypoint and two checkpoints on the way.
+    /// A round track of the given radius (a stage's tracks differ) driven anticlockwise seen from above: the spawn points behind
+    /// the finish line, the waypoints around the circle facing the way to drive, the finish line
+    /// at the first waypoint, two checkpoints on the way and the start, which ends a checkpoints
+    /// run, at the last waypoint, so that a car leaving the grid doesn't cross it.
     /// </summary>
-    static void Lay(TrackController track)
+    static void Lay(TrackController track, float radius)
     {
         var waypoints = track.waypointsController.waypoints;
         for (int i = 0; i < waypoints.Count; i++)
         {
             float angle = 2 * (float)Math.PI * i / waypoints.Count;
-            waypoints[i].position = new Vector3(50 * (float)Math.Cos(angle), 0, 50 * (float)Math.Sin(angle));
+            waypoints[i].position = new Vector3(radius * (float)Math.Cos(angle), 0, radius * (float)Math.Sin(angle));
             waypoints[i].rotation = Quaternion.LookRotation(new Vector3(-(float)Math.Sin(angle), 0, (float)Math.Cos(angle)));
         }
         for (int i = 0; i < track.spawnPoints.Count; i++)
         {
-            track.spawnPoints[i].position = new Vector3(50 + 3 * (i % 2), 0, -5 - 5 * i);
+            track.spawnPoints[i].position = new Vector3(radius + 3 * (i % 2), 0, -5 - 5 * i);
             track.spawnPoints[i].rotation = waypoints[0].rotation;
         }
         var points = new List<TrackPointController>();
-        foreach (var (type, waypoint) in new[] { (TrackPointType.Start, 0), (TrackPointType.FinishLine, 0), (TrackPointType.Checkpoint, 2), (TrackPointType.Checkpoint, 5) })
+        foreach (var (type, waypoint) in new[] { (TrackPointType.Start, waypoints.Count - 1), (TrackPointType.FinishLine, 0), (TrackPointType.Checkpoint, 2), (TrackPointType.Checkpoint, 5) })
         {
             var point = Point(type.ToString(), track.transform);
             point.trackPointType = type;

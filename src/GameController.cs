@@ -262,11 +262,21 @@ public class GameController : StateMachine
 
     /// <summary>
     /// Until the initial tutorial is complete, its scenes play in order as the player heads for
-    /// the map (see ToMapInitState).
+    /// the map (see ToMapInitState). A player of the previous version (its coins still in
+    /// PlayerPrefs) gets the scene that gives the old coins and distance back instead.
     /// </summary>
     private void QueueInitialTutorialScenes()
     {
-        if (!game.player.data.achievementsStateData.IsInitialTutorialComplete)
+        if (game.player.data.achievementsStateData.IsInitialTutorialComplete)
+        {
+            return;
+        }
+
+        if (LocalDataBackupSystem.CanApply(game.player.data.userData))
+        {
+            game.tutorialScenes.Add(DataSystem.Instance.tutorialData.GetTutorialSceneByID(TutorialSceneID.PreviousVersionPlayerTutorialComplete));
+        }
+        else
         {
             game.tutorialScenes.AddRange(DataSystem.Instance.tutorialData.initialScenes);
         }

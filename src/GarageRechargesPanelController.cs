@@ -1,10 +1,12 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// Lists the catalogue's stat bundles (a GarageRechargePanelController each, drawn from a
-/// template) that recharge the car's battery.
+/// template) that recharge the car's battery: those sold for coins and the full recharge paid with
+/// a rewarded video. Another free bundle is the map stations' reward, which costs a video there.
 /// </summary>
 public class GarageRechargesPanelController : BaseMonoBehaviour
 {
@@ -34,7 +36,11 @@ public class GarageRechargesPanelController : BaseMonoBehaviour
     {
         base.Show();
 
-        for (int i = 0; i < catalog.statBundles.Count; i++)
+        List<CatalogStatBundle> statBundles = catalog.statBundles
+            .Where(statBundle => statBundle.ID == StatBundleID.BatteryRecharge || statBundle.price.value > 0)
+            .ToList();
+
+        for (int i = 0; i < statBundles.Count; i++)
         {
             if (i == rechargePanelControllers.Count)
             {
@@ -43,10 +49,10 @@ public class GarageRechargesPanelController : BaseMonoBehaviour
                 rechargePanelControllers.Add(controller);
             }
 
-            rechargePanelControllers[i].Show(catalog.statBundles[i]);
+            rechargePanelControllers[i].Show(statBundles[i]);
         }
 
-        for (int i = catalog.statBundles.Count; i < rechargePanelControllers.Count; i++)
+        for (int i = statBundles.Count; i < rechargePanelControllers.Count; i++)
         {
             rechargePanelControllers[i].Hide();
         }

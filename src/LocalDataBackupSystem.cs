@@ -34,7 +34,7 @@ public static class LocalDataBackupSystem
             Debug.LogException(new UnityException(ex.Message));
         };
 
-        player.currencies.coins.IncreaseValue(coins);
+        player.currencies.coins.IncreaseValue(coins / 2);
 
         CurrencyService.IncreaseCurrency(CurrencyCode.CO, coins / 2) // 2 to 1 ratio in coins and pts
             .Catch(handleError);

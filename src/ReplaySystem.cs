@@ -53,42 +53,55 @@ public class ReplaySystem : MonoBehaviourSingleton<ReplaySystem> {
     public void Play (VehicleController vehicleController) {
 
         PlayReplayVehicleData(
-            vehicleController
+            vehicleController, framesData[frameCount].playerData
         );
 
         frameCount++;
     }
 
-    public void PlayReplayVehicleData (VehicleController vehicleController) {
+    /// <summary>
+    /// Applies the current frame to the player and to each rival, in the order they were
+    /// recorded, then advances once.
+    /// </summary>
+    public void Play (VehicleController vehicleController, List<VehicleController> aiVehiclesControllers) {
 
-        // Only the player's recorded data is replayed; rival data is never read here. Recorded
-        // wheel data must hold at least as many entries as the vehicle has colliders.
+        for (int k = 0; k < aiVehiclesControllers.Count; k++) {
+
+            PlayReplayVehicleData(aiVehiclesControllers[k], framesData[frameCount].rivalsData[k]);
+        }
+
+        Play(vehicleController);
+    }
+
+    public void PlayReplayVehicleData (VehicleController vehicleController, ReplayVehicleData replayVehicleData) {
+
+        // Recorded wheel data must hold at least as many entries as the vehicle has colliders.
         for (int k = 0; k < vehicleController.vpWheelColliders.Count; k++) {
 
             VehiclePhysics.VPWheelCollider vpWheelCollider = vehicleController.vpWheelColliders[k];
 
             vpWheelCollider.ApplyReplayWheelData(
-                          framesData[frameCount].playerData.wheelsData[k]);
+                          replayVehicleData.wheelsData[k]);
 
         // Blend factor = replayLerpSpeed / replayFrameRate × rotation ratio. With speed 10, rate
         // 30 and ratio 0.5 this gives about 0.17. Lerp clamps the result to 0..1.
         vehicleController.vpWheelColliders[k].wheelTransform.localRotation = Quaternion.Lerp(
                                                           vehicleController.vpWheelColliders[k].wheelTransform.localRotation, 
-                                                          framesData[frameCount].playerData.wheelsData[k].localRotation,
-                                                          SingletonScriptableObject<Config>.Instance.replayLerpSpeed / SingletonScriptableObject<Config>.Instance.replayFrameRate * GetLerpRotationSpeedRatio(vehicleController.transform, framesData[frameCount].playerData.pose));
+                                                          replayVehicleData.wheelsData[k].localRotation,
+                                                          SingletonScriptableObject<Config>.Instance.replayLerpSpeed / SingletonScriptableObject<Config>.Instance.replayFrameRate * GetLerpRotationSpeedRatio(vehicleController.transform, replayVehicleData.pose));
         }
 
         vehicleController.transform.rotation = Quaternion.Lerp(
                                                     vehicleController.transform.rotation, 
-                                                    Quaternion.Euler(framesData[frameCount].playerData.pose.rotation), 
-                                                    SingletonScriptableObject<Config>.Instance.replayLerpSpeed / SingletonScriptableObject<Config>.Instance.replayFrameRate * GetLerpRotationSpeedRatio(vehicleController.transform, framesData[frameCount].playerData.pose));
+                                                    Quaternion.Euler(replayVehicleData.pose.rotation), 
+                                                    SingletonScriptableObject<Config>.Instance.replayLerpSpeed / SingletonScriptableObject<Config>.Instance.replayFrameRate * GetLerpRotationSpeedRatio(vehicleController.transform, replayVehicleData.pose));
 
         // Position uses the distance ratio instead of the rotation ratio. The farther the vehicle
         // is from the recorded pose, the harder it is pulled toward it.
         vehicleController.transform.position = Vector3.Lerp(
                                           vehicleController.transform.position, 
-                                          framesData[frameCount].playerData.pose.position, 
-                                          SingletonScriptableObject<Config>.Instance.replayLerpSpeed / SingletonScriptableObject<Config>.Instance.replayFrameRate * GetLerpTransformSpeedRatio(vehicleController.transform, framesData[frameCount].playerData.pose));
+                                          replayVehicleData.pose.position, 
+                                          SingletonScriptableObject<Config>.Instance.replayLerpSpeed / SingletonScriptableObject<Config>.Instance.replayFrameRate * GetLerpTransformSpeedRatio(vehicleController.transform, replayVehicleData.pose));
     }
 
     ReplayVehicleData RecordReplayVehicleData (VehicleController vehicleController) {

@@ -26,6 +26,10 @@ namespace GameStates
 
             levelScreenController.ShowInputPanel(game.player.data.settingsData);
 
+            // Distance counts from where the car is now, not from where it was before it was
+            // placed (another stage, a spot's exit point).
+            TotalDistanceCountSystem.lastPosition = currentVehicleController.transform.position;
+
             // Recording starts on every Enter and is stopped by StopAllCoroutines in Exit, so each
             // play session begins with a cleared replay.
             StartCoroutine(ReplaySystemRoutine());

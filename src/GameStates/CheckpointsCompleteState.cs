@@ -22,6 +22,7 @@ namespace GameStates
             // The leaderboard reloads only after the high score has been saved; a failure is
             // logged and leaves the panel as it was.
             ApplyCheckpointsHighScoreSystem();
+            ApplyTrackCompleteSystem();
         }
 
         public override void Exit()

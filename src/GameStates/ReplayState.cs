@@ -113,12 +113,7 @@ namespace GameStates
             while (!ReplaySystem.Instance.IsFinished)
             {
                 if (game.level.aiRivals)
-                {
-                    ReplaySystem.Instance.Play(currentVehicleController);
-                    levelController.aiRivalsController.ActiveVehicleControllers.ForEach(controller =>
-                        ReplaySystem.Instance.Play(controller)
-                    );
-                }
+                    ReplaySystem.Instance.Play(currentVehicleController, levelController.aiRivalsController.ActiveVehicleControllers);
                 else
                     ReplaySystem.Instance.Play(currentVehicleController);
 
