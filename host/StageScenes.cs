@@ -74,10 +74,11 @@ public static class StageScenes
     }
 
     /// <summary>
-    /// A round track of the given radius (a stage's tracks differ) driven anticlockwise seen from above: the spawn points behind
-    /// the finish line, the waypoints around the circle facing the way to drive, the finish line
-    /// at the first waypoint, two checkpoints on the way and the start, which ends a checkpoints
-    /// run, at the last waypoint, so that a car leaving the grid doesn't cross it.
+    /// A round track of the given radius (each track of a stage has its own) driven anticlockwise
+    /// seen from above: the spawn points behind the finish line, the waypoints around the circle
+    /// facing the way to drive, the finish line at the first waypoint, two checkpoints on the way
+    /// and the start, which ends a checkpoints run, at the last waypoint, so that a car leaving
+    /// the grid doesn't cross it.
     /// </summary>
     static void Lay(TrackController track, float radius)
     {

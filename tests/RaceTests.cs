@@ -186,7 +186,7 @@ public class RaceTests : GameTest
         Assert.True(Car.IsInPlayState);
         Assert.True(Point(TrackPointType.FinishLine).gameObject.activeSelf);
         Assert.False(Point(TrackPointType.Checkpoint).gameObject.activeSelf);
-        var stage = Stage;
+        var (stage, start) = (Stage, Car.transform.position);
 
         // Back to setup, the other track: the scene is not built again.
         Pause("levelSetupButton");
@@ -196,6 +196,7 @@ public class RaceTests : GameTest
         PlayFromSetup("TimeTrialPlayState");
         Assert.Same(stage, Stage);
         Assert.Single(LevelController.Instance.stageControllers, s => s.stageID == StageID.RacingTrack);
+        Assert.NotEqual(start, Track.spawnPoints[0].position);
         Assert.Equal(Track.spawnPoints[0].position, Car.transform.position);
         Assert.Equal(3, Game.level.play.timeTrialData.totalLaps);
     }
