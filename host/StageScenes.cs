@@ -13,11 +13,11 @@ public static class StageScenes
 {
     public static void Register()
     {
-        SceneManager.RegisterScene(0, "Boot", BootScene.Build);
-        SceneManager.RegisterScene((int)StageID.Map + 1, "Map", Map);
-        SceneManager.RegisterScene((int)StageID.RacingTrack + 1, "RacingTrack", () => Track(StageID.RacingTrack, TrackID.Racing01, TrackID.Racing02));
-        SceneManager.RegisterScene((int)StageID.OffRoadTrack + 1, "OffRoadTrack", () => Track(StageID.OffRoadTrack, TrackID.OffRoad01, TrackID.OffRoad02));
-        SceneManager.RegisterScene((int)StageID.Garage + 1, "Garage", Garage);
+        SceneManager.RegisterScene(0, BootScene.Build);
+        SceneManager.RegisterScene((int)StageID.Map + 1, Map);
+        SceneManager.RegisterScene((int)StageID.RacingTrack + 1, () => Track(StageID.RacingTrack, TrackID.Racing01, TrackID.Racing02));
+        SceneManager.RegisterScene((int)StageID.OffRoadTrack + 1, () => Track(StageID.OffRoadTrack, TrackID.OffRoad01, TrackID.OffRoad02));
+        SceneManager.RegisterScene((int)StageID.Garage + 1, Garage);
     }
 
     static void Map()

@@ -3,6 +3,5 @@
 /// </summary>
 public enum AchievementState
 {
-    Pending,
     Done
 }

@@ -49,8 +49,8 @@ public class AudioSystem : MonoBehaviourSingleton<AudioSystem>
 
     /// <summary>
     /// Init method.
-    /// Starts the music, muted when the settings have it off. Call again when the settings object
-    /// changes.
+    /// Starts the music, muted when the settings have it off. A start tried again calls it again
+    /// and leaves the music playing.
     /// </summary>
     public override void Init()
     {

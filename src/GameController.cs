@@ -61,7 +61,6 @@ public class GameController : StateMachine
     public void StartGame()
     {
         game = new Game();
-        game.rulesData = Config.Instance.rulesData;
 
         LoginService.LoginWithCustomID(Config.Instance.DeviceID)
             .Then(newlyCreated =>
@@ -90,7 +89,7 @@ public class GameController : StateMachine
     }
 
     /// <summary>
-    /// What needs no server data, done once: the data assets, the screens and the systems.
+    /// What needs no server data, done once: the data assets, the screens and the ads.
     /// </summary>
     private void InitSystems()
     {
@@ -99,9 +98,6 @@ public class GameController : StateMachine
         viewController.Init();
 
         AdSystem.Instance.Init(Config.Instance.AdSystemAppID);
-        InputSystem.Instance.Reset();
-        ReplaySystem.Instance.Clear();
-        VFXSystem.Instance.Reset();
     }
 
     /// <summary>
@@ -343,11 +339,6 @@ public class GameController : StateMachine
         ChangeState<LevelSetupState>();
     }
 
-    public void ToLevelLoadState()
-    {
-        ChangeState<LevelLoadState>();
-    }
-
     public void ToLevelInitState()
     {
         ChangeState<LevelInitState>();
@@ -356,11 +347,6 @@ public class GameController : StateMachine
     public void ToTimeTrialPlayState()
     {
         ChangeState<TimeTrialPlayState>();
-    }
-
-    public void ToTimeTrialCompleteState()
-    {
-        ChangeState<TimeTrialCompleteState>();
     }
 
     public void ToCheckpointPlayState()

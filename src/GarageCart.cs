@@ -9,7 +9,6 @@ using System.Linq;
 [Serializable]
 public class GarageCart
 {
-    public VehicleID vehicleID;
     public VehicleData initialVehicleData;
     public VehicleData currentVehicleData;
     Catalog catalog;
@@ -19,7 +18,6 @@ public class GarageCart
     /// </summary>
     public void Init(VehicleID vehicleID, VehicleData initialVehicleData, Catalog catalog)
     {
-        this.vehicleID = vehicleID;
         this.initialVehicleData = initialVehicleData;
         this.catalog = catalog;
         currentVehicleData = new VehicleData(initialVehicleData.vehicleID);
@@ -47,28 +45,23 @@ public class GarageCart
                 .Where(customization =>
                 {
                     VehicleCustomization initial = initialVehicleData.customizations.GetCustomizationByID(customization.id);
-                    return initial == null || initial.value != customization.value || initial.isActive != customization.isActive;
+                    return initial.value != customization.value || initial.isActive != customization.isActive;
                 })
-                .Sum(customization => PriceOf(customization.type == VehicleCustomizationType.Part.ToString() ?
-                    catalog.parts.FirstOrDefault(part => part.id == customization.value) :
-                    catalog.GetCatalogCustomizationByID(customization.id)));
+                .Sum(customization => (customization.type == VehicleCustomizationType.Part.ToString() ?
+                    catalog.parts.First(part => part.id == customization.value) :
+                    catalog.GetCatalogCustomizationByID(customization.id)).price.value);
 
             int statsPrice = currentVehicleData.stats.stats
                 .Where(stat =>
                 {
                     Stat initial = initialVehicleData.stats.GetStatByID(stat.id);
-                    return stat.id != StatID.Battery.ToString() && (initial == null || initial.value != stat.value);
+                    return stat.id != StatID.Battery.ToString() && initial.value != stat.value;
                 })
-                .Sum(stat => PriceOf(stat.id == StatID.Kit.ToString() ?
+                .Sum(stat => (stat.id == StatID.Kit.ToString() ?
                     catalog.GetCatalogKitByID(((VehicleKitID)(int)stat.value).ToString()) :
-                    catalog.GetCatalogSetupByStatID(stat.id)));
+                    catalog.GetCatalogSetupByStatID(stat.id)).price.value);
 
             return customizationsPrice + statsPrice;
         }
-    }
-
-    static int PriceOf(CatalogItem item)
-    {
-        return item == null || item.price == null ? 0 : item.price.value;
     }
 }

@@ -41,8 +41,7 @@ public class GarageKitPanelController : BaseMonoBehaviour
 
         displayNameText.text = catalogKit.displayName;
         descriptionText.text = catalogKit.description;
-        // A kit the catalogue gives no price is free.
-        priceText.text = catalogKit.price != null ? catalogKit.price.value.ToString() : "0";
+        priceText.text = catalogKit.price.value.ToString();
         selectedPanel.SetActive(isSelected);
         selectButton.interactable = !isSelected;
     }

@@ -43,8 +43,7 @@ public class GarageRechargePanelController : BaseMonoBehaviour
         displayNameText.text = statBundle.displayName;
         // The bundled stat's value is the percentage of the kit's battery it adds.
         percentageText.text = "+" + statBundle.bundledStat.value + "%";
-        // A bundle the catalogue gives no price is paid with a rewarded video.
-        priceText.text = statBundle.price != null ? statBundle.price.value.ToString() : "0";
+        priceText.text = statBundle.price.value.ToString();
     }
     #endregion
 }

@@ -25,15 +25,6 @@ public class IAPsSystem : MonoBehaviourSingleton<IAPsSystem>, IStoreListener
 
     #endregion
 
-    #region Properties
-
-    /// <summary>
-    /// True once the store has answered the initialization.
-    /// </summary>
-    private bool IsInitialized => storeController != null && extensionProvider != null;
-
-    #endregion
-
     #region Methods
 
     /// <summary>
@@ -56,20 +47,6 @@ public class IAPsSystem : MonoBehaviourSingleton<IAPsSystem>, IStoreListener
     /// </summary>
     public void InitiatePurchase(string iapItemID)
     {
-        if (!IsInitialized)
-        {
-            Debug.LogWarning("IAPs: the store is not initialized, " + iapItemID + " cannot be bought.");
-            return;
-        }
-
-        Product product = storeController.products.WithID(iapItemID);
-
-        if (product == null || !product.availableToPurchase)
-        {
-            Debug.LogWarning("IAPs: " + iapItemID + " is not available to purchase.");
-            return;
-        }
-
         storeController.InitiatePurchase(iapItemID);
     }
 
@@ -80,12 +57,6 @@ public class IAPsSystem : MonoBehaviourSingleton<IAPsSystem>, IStoreListener
     public Promise<string> RestorePurchases()
     {
         Promise<string> promise = new Promise<string>();
-
-        if (!IsInitialized)
-        {
-            promise.Reject(new Exception("IAPs: the store is not initialized, purchases cannot be restored."));
-            return promise;
-        }
 
         extensionProvider.GetExtension<IAppleExtensions>().RestoreTransactions(result =>
         {
@@ -118,13 +89,8 @@ public class IAPsSystem : MonoBehaviourSingleton<IAPsSystem>, IStoreListener
         // A copy is walked, since SetIAPItem writes into the catalog's list.
         foreach (CatalogIAPItem iapItem in catalog.iapItems.ToList())
         {
-            Product product = controller.products.WithID(iapItem.id);
-
-            if (product != null)
-            {
-                iapItem.localizedPriceString = product.metadata.localizedPriceString;
-                catalog.SetIAPItem(iapItem);
-            }
+            iapItem.localizedPriceString = controller.products.WithID(iapItem.id).metadata.localizedPriceString;
+            catalog.SetIAPItem(iapItem);
         }
     }
 
@@ -138,20 +104,11 @@ public class IAPsSystem : MonoBehaviourSingleton<IAPsSystem>, IStoreListener
 
     /// <summary>
     /// ProcessPurchase method.
-    /// Called by the store for a purchase it accepted; only an item of the catalog is granted.
+    /// Called by the store for a purchase it accepted.
     /// </summary>
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)
     {
-        string iapItemID = e.purchasedProduct.definition.id;
-
-        if (catalog.GetIAPItemByID(iapItemID) == null)
-        {
-            Debug.LogWarning("IAPs: purchase of unknown product " + iapItemID + " ignored.");
-        }
-        else
-        {
-            ProcessPurchaseEvent(iapItemID);
-        }
+        ProcessPurchaseEvent(e.purchasedProduct.definition.id);
 
         return PurchaseProcessingResult.Complete;
     }

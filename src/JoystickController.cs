@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// On-screen joystick. Dragging from the press point moves the handle, and the offset over the
-/// radius gives both axes in -1..1. Releasing centres it again.
+/// On-screen joystick. Dragging from the press point moves the handle, and the vertical offset
+/// over the radius gives yAxis in -1..1. Releasing centres it again.
 /// </summary>
 public class JoystickController : BaseMonoBehaviour, IPointerDownHandler, IDragHandler, IPointerUpHandler
 {
@@ -16,24 +16,11 @@ public class JoystickController : BaseMonoBehaviour, IPointerDownHandler, IDragH
     [SerializeField]
     private float radius = 100f;
 
-    public float xAxis { get; private set; }
-
     public float yAxis { get; private set; }
 
-    public override void Init()
-    {
-        base.Init();
-
-        SetAxes(Vector2.zero);
-    }
-
-    public override void Show()
-    {
-        base.Show();
-
-        SetAxes(Vector2.zero);
-    }
-
+    /// <summary>
+    /// A joystick hidden while held would otherwise keep its input on.
+    /// </summary>
     public override void Hide()
     {
         base.Hide();
@@ -58,9 +45,9 @@ public class JoystickController : BaseMonoBehaviour, IPointerDownHandler, IDragH
 
     private void SetAxes(Vector2 offset)
     {
-        xAxis = Mathf.Clamp(offset.x / radius, -1f, 1f);
-        yAxis = Mathf.Clamp(offset.y / radius, -1f, 1f);
+        Vector2 axes = new Vector2(Mathf.Clamp(offset.x / radius, -1f, 1f), Mathf.Clamp(offset.y / radius, -1f, 1f));
+        yAxis = axes.y;
 
-        handle.anchoredPosition = new Vector2(xAxis * radius, yAxis * radius);
+        handle.anchoredPosition = axes * radius;
     }
 }

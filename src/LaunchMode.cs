@@ -1,9 +1,6 @@
 /// <summary>
-/// The kind of build the Config asset describes. It is kept in the asset; nothing in the game
-/// branches on it.
+/// The kind of build the Config asset describes. Nothing in the game branches on it.
 /// </summary>
 public enum LaunchMode
 {
-    Release,
-    Development
 }

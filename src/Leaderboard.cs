@@ -10,10 +10,6 @@ public class Leaderboard
     public string id;
     public List<LeaderboardEntry> entries = new List<LeaderboardEntry>();
 
-    public Leaderboard()
-    {
-    }
-
     public Leaderboard(string id)
     {
         this.id = id;

@@ -87,13 +87,6 @@ public class MapScreenController : BaseMonoBehaviour
 
     private void ShowMoreGamesPanel(List<PromoTitleData> titlesData)
     {
-        // The titles panel needs at least one title to shuffle through.
-        if (titlesData.Count == 0)
-        {
-            moreGamesPanelController.Hide();
-            return;
-        }
-
         // Shown first: its image downloads run as coroutines, which need an active object.
         moreGamesPanelController.Show();
 

@@ -4,6 +4,5 @@
 public enum NotificationIconID
 {
     CO,
-    WR,
-    XP
+    WR
 }

@@ -37,7 +37,7 @@ public static class PlayerDataService
                 try
                 {
                     PlayerData playerData = new PlayerData();
-                    Keys.Where(key => result.Data != null && result.Data.ContainsKey(key) && !string.IsNullOrEmpty(result.Data[key].Value))
+                    Keys.Where(result.Data.ContainsKey)
                         .ToList()
                         .ForEach(key => SetBlock(playerData, key, result.Data[key].Value));
                     promise.Resolve(playerData);
@@ -64,22 +64,13 @@ public static class PlayerDataService
     }
 
     /// <summary>
-    /// Writes the named blocks; an unknown key rejects without writing anything.
+    /// Writes the named blocks.
     /// </summary>
     public static Promise SetPlayerData(List<string> keys, PlayerData playerData)
     {
         var promise = new Promise();
 
-        UpdateUserDataRequest request;
-        try
-        {
-            request = new UpdateUserDataRequest { Data = keys.Distinct().ToDictionary(key => key, key => JsonUtility.ToJson(GetBlock(playerData, key))) };
-        }
-        catch (Exception e)
-        {
-            promise.Reject(e);
-            return promise;
-        }
+        var request = new UpdateUserDataRequest { Data = keys.ToDictionary(key => key, key => JsonUtility.ToJson(GetBlock(playerData, key))) };
 
         PlayFabClientAPI.UpdateUserData(request,
             result =>

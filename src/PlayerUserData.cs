@@ -46,6 +46,6 @@ public class PlayerUserData
 
     static DateTime ParseDate(string date)
     {
-        return string.IsNullOrEmpty(date) ? DateTime.MinValue : DateTime.Parse(date, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+        return DateTime.Parse(date, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
     }
 }

@@ -10,10 +10,6 @@ public class Pose
     public Vector3 position;
     public Vector3 rotation;
 
-    public Pose()
-    {
-    }
-
     public Pose(Vector3 position, Vector3 rotation)
     {
         this.position = position;

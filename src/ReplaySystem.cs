@@ -60,8 +60,7 @@ public class ReplaySystem : MonoBehaviourSingleton<ReplaySystem> {
     }
 
     /// <summary>
-    /// Applies the current frame to the player and to each rival, in the order they were
-    /// recorded, then advances once.
+    /// Applies the current frame to each rival, in recorded order, and to the player.
     /// </summary>
     public void Play (VehicleController vehicleController, List<VehicleController> aiVehiclesControllers) {
 

@@ -42,11 +42,11 @@ public class Stat
     }
 
     /// <summary>
-    /// The value as a percentage of the maximum, from 0 to 100; 0 when there is no maximum.
+    /// The value as a percentage of the maximum, from 0 to 100.
     /// </summary>
     public float CurrentPercentage
     {
-        get { return maxValue > 0 ? value * 100f / maxValue : 0; }
+        get { return value * 100f / maxValue; }
     }
 
     public void SetInitialValue(float value)

@@ -12,11 +12,7 @@ public class State : MonoBehaviour
     /// </summary>
     public bool IsCurrentState
     {
-        get
-        {
-            StateMachine stateMachine = GetComponent<StateMachine>();
-            return stateMachine != null && stateMachine.currentState == this;
-        }
+        get { return GetComponent<StateMachine>().currentState == this; }
     }
 
     public virtual void Enter()

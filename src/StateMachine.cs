@@ -87,14 +87,11 @@ public class StateMachine : BaseMonoBehaviour
     }
 
     /// <summary>
-    /// Goes back to the state that was current before the last change; does nothing before any.
+    /// Goes back to the state that was current before the last change.
     /// </summary>
     public void PreviousState()
     {
-        if (previousState)
-        {
-            ChangeState(previousState);
-        }
+        ChangeState(previousState);
     }
 
     public bool IsCurrentState(Type stateType)

@@ -10,10 +10,6 @@ public class Statistic
     public string id;
     public float value;
 
-    public Statistic()
-    {
-    }
-
     public Statistic(string id, float value)
     {
         this.id = id;

@@ -23,7 +23,7 @@ public static class StatisticService
                 try
                 {
                     Statistics statistics = new Statistics();
-                    (result.Statistics ?? new List<StatisticValue>()).ForEach(value =>
+                    result.Statistics.ForEach(value =>
                         statistics.SetStatistic(new Statistic(value.StatisticName, StatisticValueFromPlayFabStatisticValue(value.StatisticName, value.Value))));
                     promise.Resolve(statistics);
                 }

@@ -24,20 +24,9 @@ public class SteeringWheelController : BaseMonoBehaviour, IPointerDownHandler, I
 
     public float value { get; private set; }
 
-    public override void Init()
-    {
-        base.Init();
-
-        SetValue(0f);
-    }
-
-    public override void Show()
-    {
-        base.Show();
-
-        SetValue(0f);
-    }
-
+    /// <summary>
+    /// A wheel hidden while held would otherwise keep its input on.
+    /// </summary>
     public override void Hide()
     {
         base.Hide();

@@ -3,7 +3,6 @@
 /// </summary>
 public enum SystemLanguageID
 {
-    English,
     Hindi,
     Unknown
 }

@@ -3,7 +3,4 @@
 /// </summary>
 public enum TrackDifficulty
 {
-    Easy,
-    Medium,
-    Hard
 }

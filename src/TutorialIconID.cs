@@ -4,6 +4,5 @@
 public enum TutorialIconID
 {
     None,
-    Tap,
-    Swipe
+    Tap
 }

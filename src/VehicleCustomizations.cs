@@ -36,7 +36,7 @@ public class VehicleCustomizations
         {
             customizations.Add(customization.Copy());
         }
-        else if (savedCustomization != customization)
+        else
         {
             savedCustomization.partID = customization.partID;
             savedCustomization.type = customization.type;
@@ -59,11 +59,7 @@ public class VehicleCustomizations
     /// </summary>
     public override bool Equals(object obj)
     {
-        VehicleCustomizations other = obj as VehicleCustomizations;
-        if (other == null)
-        {
-            return false;
-        }
+        VehicleCustomizations other = (VehicleCustomizations)obj;
         return customizations.Concat(other.customizations)
             .All(customization => ValueOf(customization.id) == other.ValueOf(customization.id));
     }

@@ -10,10 +10,6 @@ public class VehicleData
     public VehicleCustomizations customizations = new VehicleCustomizations();
     public VehicleStats stats = new VehicleStats();
 
-    public VehicleData()
-    {
-    }
-
     public VehicleData(string vehicleID)
     {
         this.vehicleID = vehicleID;

@@ -15,16 +15,9 @@ public class VehicleStats
         get { return GetStatByID(StatID.Battery.ToString()); }
     }
 
-    /// <summary>
-    /// None when the vehicle has no kit stat.
-    /// </summary>
     public VehicleKitID KitID
     {
-        get
-        {
-            Stat kit = GetStatByID(StatID.Kit.ToString());
-            return kit == null ? VehicleKitID.None : (VehicleKitID)(int)kit.value;
-        }
+        get { return (VehicleKitID)(int)GetStatByID(StatID.Kit.ToString()).value; }
     }
 
     /// <summary>
@@ -73,11 +66,7 @@ public class VehicleStats
     /// </summary>
     public override bool Equals(object obj)
     {
-        VehicleStats other = obj as VehicleStats;
-        if (other == null)
-        {
-            return false;
-        }
+        VehicleStats other = (VehicleStats)obj;
         return stats.Concat(other.stats)
             .Where(stat => stat.id != StatID.Battery.ToString())
             .All(stat => ValueOf(stat.id) == other.ValueOf(stat.id));

@@ -24,6 +24,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
+        GoogleMobileAds.Api.MobileAds.StandInFailLoads = false;
         Application.logMessageReceived += OnLog;
     }
 
@@ -32,6 +33,8 @@ public abstract class GameTest : IDisposable
     protected static Game Game => HostGame.Controller.game;
 
     protected static ViewController View => HostGame.Controller.viewController;
+
+    protected static VehicleController Car => LevelController.Instance.vehiclesController.currentVehicleController;
 
     /// <summary>
     /// Starts the game and runs it to the title screen.
@@ -55,11 +58,55 @@ public abstract class GameTest : IDisposable
             RunUntilState("TutorialState");
             Click(View.tutorialPanelController, "continueButton");
         }
-        var panels = Get<List<RCShopVehiclePanelController>>(View.rcShopScreenController, "vehiclePanelControllers");
-        Click(panels[(int)vehicleID], "buyButton");
+        BuyCar(vehicleID);
         Assert.True(Game.player.inventory.HasVehicle(vehicleID.ToString()));
         Click(View.playerPanelController, "returnButton");
         RunUntilState("MapPlayState");
+    }
+
+    protected static void BuyCar(VehicleID vehicleID)
+    {
+        Click(Get<List<RCShopVehiclePanelController>>(View.rcShopScreenController, "vehiclePanelControllers")[(int)vehicleID], "buyButton");
+    }
+
+    protected static MapSpotController Spot(MapSpotID id)
+    {
+        return ((StageMapController)LevelController.Instance.GetStageControllerByStageID(StageID.Map)).GetMapSpotControllerByMapSpotID(id);
+    }
+
+    /// <summary>
+    /// Drives the car into a map spot.
+    /// </summary>
+    protected static void EnterSpot(MapSpotID id)
+    {
+        Trigger(Spot(id));
+    }
+
+    /// <summary>
+    /// The car (or another collider) touches a trigger.
+    /// </summary>
+    protected static void Trigger(Component trigger, Component by = null)
+    {
+        trigger.gameObject.SendMessage("OnTriggerEnter", (by ?? Car).GetComponent<Collider>());
+    }
+
+    /// <summary>
+    /// A collider on a rival's layer, not the player's car.
+    /// </summary>
+    protected static Collider Stranger()
+    {
+        return new GameObject("Rival") { layer = 9 }.AddComponent<Collider>();
+    }
+
+    protected static string StatText(string statPanel)
+    {
+        return Get<Text>(Get<PlayerStatPanelController>(View.playerPanelController, statPanel), "text").text;
+    }
+
+    protected static void AcceptNotification()
+    {
+        Assert.True(View.notificationsPanelController.IsActive);
+        View.notificationsPanelController.OnPointerClick(new PointerEventData(EventSystem.current));
     }
 
     protected static void Click(Button button)
@@ -92,6 +139,16 @@ public abstract class GameTest : IDisposable
         int balance = -1;
         PlayFabClientAPI.GetUserInventory(new GetUserInventoryRequest(), result => balance = result.VirtualCurrency.TryGetValue(currency, out int value) ? value : 0, error => { });
         return balance;
+    }
+
+    /// <summary>
+    /// The player's user data block of that key on the server.
+    /// </summary>
+    protected static string ServerData(string key)
+    {
+        string value = null;
+        PlayFabClientAPI.GetUserData(new GetUserDataRequest { Keys = new List<string> { key } }, result => value = result.Data[key].Value, error => { });
+        return value;
     }
 
     void OnLog(string condition, string stackTrace, LogType type)

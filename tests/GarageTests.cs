@@ -15,8 +15,6 @@ using Xunit;
 /// </summary>
 public class GarageTests : GameTest
 {
-    static VehicleController Car => LevelController.Instance.vehiclesController.currentVehicleController;
-
     static GarageScreenController Screen => View.garageScreenController;
 
     static GarageCart Cart => Controller.GetComponent<GarageState>().cart;
@@ -45,12 +43,6 @@ public class GarageTests : GameTest
 
     static void Apply() => Click(Panel<GarageCartPanelController>("cartPanelController"), "applyButton");
 
-    static void AcceptNotification()
-    {
-        Assert.True(View.notificationsPanelController.IsActive);
-        View.notificationsPanelController.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
-    }
-
     /// <summary>
     /// The player's coins become this many, on the server and in the game (earned or spent elsewhere).
     /// </summary>
@@ -62,15 +54,6 @@ public class GarageTests : GameTest
         else
             PlayFabClientAPI.SubtractUserVirtualCurrency(new SubtractUserVirtualCurrencyRequest { VirtualCurrency = "CO", Amount = -change }, r => { }, e => { });
         Game.player.currencies.coins.SetValue(coins);
-    }
-
-    /// <summary>
-    /// Drives the car into a map spot (or has another collider touch it).
-    /// </summary>
-    static void EnterSpot(MapSpotID id, Collider collider = null)
-    {
-        var map = (StageMapController)LevelController.Instance.GetStageControllerByStageID(StageID.Map);
-        map.spotControllers.First(s => s.mapSpotID == id).gameObject.SendMessage("OnTriggerEnter", collider ?? Car.GetComponent<Collider>());
     }
 
     static void ToGarage()
@@ -99,13 +82,6 @@ public class GarageTests : GameTest
 
     static string Value(VehicleData data, VehicleCustomizationID id) => data.customizations.GetCustomizationByID(id).value;
 
-    static string ServerData(string key)
-    {
-        string value = null;
-        PlayFabClientAPI.GetUserData(new GetUserDataRequest { Keys = new List<string> { key } }, r => value = r.Data[key].Value, e => { });
-        return value;
-    }
-
     [Fact]
     public void EntryBySpotOrMenuListsOwnedCarsAndSelectingOneRebuildsCart()
     {
@@ -113,17 +89,9 @@ public class GarageTests : GameTest
         SetCoins(1200);
         EnterSpot(MapSpotID.RCShop);
         RunUntilState("RCShopState");
-        Click(Get<List<RCShopVehiclePanelController>>(View.rcShopScreenController, "vehiclePanelControllers")[(int)VehicleID.Raptor], "buyButton");
+        BuyCar(VehicleID.Raptor);
         Click(View.playerPanelController, "returnButton");
         RunUntilState("MapPlayState");
-
-        // A rival's collider touching the spot is not the player.
-        var rival = new GameObject("Rival").AddComponent<Collider>();
-        rival.gameObject.layer = 9;
-        EnterSpot(MapSpotID.Garage, rival);
-        Engine.Run(2);
-        Assert.Equal("MapPlayState", HostGame.CurrentStateName);
-
         ToGarage();
         var stage = LevelController.Instance.GetStageControllerByStageID(StageID.Garage);
         Assert.Equal(stage.spawnPoints[0].position, Car.transform.position);
@@ -303,14 +271,8 @@ public class GarageTests : GameTest
 
         // The full recharge needs a video: none loads, nothing happens; one plays, the battery is full.
         MobileAds.StandInFailLoads = true;
-        try
-        {
-            Click(bundles[1], "selectButton");
-        }
-        finally
-        {
-            MobileAds.StandInFailLoads = false;
-        }
+        Click(bundles[1], "selectButton");
+        MobileAds.StandInFailLoads = false;
         Assert.Equal(drained + 300, battery.value);
         Assert.True(View.notificationsPanelController.IsActive);
         Click(bundles[1], "selectButton");

@@ -10,8 +10,6 @@ public class MapTests : GameTest
 {
     static StageMapController Map => (StageMapController)MonoBehaviourSingleton<LevelController>.Instance.GetStageControllerByStageID(StageID.Map);
 
-    static VehicleController Car => MonoBehaviourSingleton<LevelController>.Instance.vehiclesController.currentVehicleController;
-
     static VehicleStats CarStats => Game.player.customizationData.GetVehicleDataByID(Game.level.vehicleID.ToString()).stats;
 
     static object Input => Get<object>(View.levelScreenController, "inputPanelsController");
@@ -24,8 +22,6 @@ public class MapTests : GameTest
 
     static string Text(object owner, string field) => Get<Text>(owner, field).text;
 
-    static void Trigger(Component target, GameObject other) => target.gameObject.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
-
     [Fact]
     public void PlayPlacesTheCarShowsBoxesHudPanelAndInputs()
     {
@@ -36,11 +32,10 @@ public class MapTests : GameTest
         Assert.Equal("0 / 2", Text(Hud, "standardBoxesText"));
         Assert.Equal("0 / 1", Text(Hud, "goldBoxesText"));
         Assert.Equal("0 / 1", Text(Hud, "premiumBoxesText"));
-        var panel = View.playerPanelController;
-        Assert.Equal(Game.player.currencies.coins.value.ToString(), Text(Get<object>(panel, "coinsPanelController"), "text"));
-        Assert.Equal("0", Text(Get<object>(panel, "wrenchesPanelController"), "text"));
-        Assert.Equal("0.00 KMs", Text(Get<object>(panel, "totalDistancePanelController"), "text"));
-        Assert.True(Get<Button>(panel, "pauseButton").gameObject.activeInHierarchy);
+        Assert.Equal(Game.player.currencies.coins.value.ToString(), StatText("coinsPanelController"));
+        Assert.Equal("0", StatText("wrenchesPanelController"));
+        Assert.Equal("0.00 KMs", StatText("totalDistancePanelController"));
+        Assert.True(Get<Button>(View.playerPanelController, "pauseButton").gameObject.activeInHierarchy);
 
         // Default settings: the joystick panels; holding gas and left reaches the car's VP input.
         Assert.True(Get<BaseMonoBehaviour>(Input, "steeringJoystickPanelController").IsActive);
@@ -68,7 +63,7 @@ public class MapTests : GameTest
         Engine.Step();
         Assert.Equal(start + 500, distance.value, 1);
         Engine.Step();
-        Assert.Equal("0.50 KMs", Text(Get<object>(View.playerPanelController, "totalDistancePanelController"), "text"));
+        Assert.Equal("0.50 KMs", StatText("totalDistancePanelController"));
         // The minimap maps the map's corners (-200..200) onto its own (-100..100).
         var minimap = Get<RectTransform>(Get<object>(Hud, "minimapPanelController"), "map");
         Assert.Equal(new Vector3(150, 180, 0), minimap.localPosition);
@@ -105,11 +100,9 @@ public class MapTests : GameTest
         int coins = Game.player.currencies.coins.value, wrenches = Game.player.currencies.wrenches.value;
 
         // A collider that is not the player's car takes nothing.
-        var stone = new GameObject("Stone");
-        stone.AddComponent<Collider>();
-        Trigger(Box(CollectableBoxType.Standard, 1), stone);
-        Trigger(Box(CollectableBoxType.Standard, 1), Car.gameObject);
-        Trigger(Box(CollectableBoxType.Gold, 0), Car.gameObject);
+        Trigger(Box(CollectableBoxType.Standard, 1), Stranger());
+        Trigger(Box(CollectableBoxType.Standard, 1));
+        Trigger(Box(CollectableBoxType.Gold, 0));
         Engine.Run(3);
 
         Assert.Equal(coins + 50 + 150, Game.player.currencies.coins.value);
@@ -118,12 +111,12 @@ public class MapTests : GameTest
         Assert.Equal(wrenches + 10, ServerBalance("WR"));
         Assert.Equal("1 / 2", Text(Hud, "standardBoxesText"));
         Assert.Equal("1 / 1", Text(Hud, "goldBoxesText"));
-        Assert.Equal((coins + 200).ToString(), Text(Get<object>(View.playerPanelController, "coinsPanelController"), "text"));
+        Assert.Equal((coins + 200).ToString(), StatText("coinsPanelController"));
         Assert.False(Box(CollectableBoxType.Standard, 1).IsActive);
         Assert.True(Box(CollectableBoxType.Standard, 0).IsActive);
 
         // The premium box's notification shows its two amounts.
-        Trigger(Box(CollectableBoxType.Premium, 0), Car.gameObject);
+        Trigger(Box(CollectableBoxType.Premium, 0));
         var notes = Get<List<InGameNotificationPanelController>>(Car.vehicleVFXController.inGameNotificationsPanelController, "panelControllers");
         Assert.Equal(new[] { "300", "50" }, notes.Where(n => n.IsActive).Select(n => Text(n, "titleText")));
 
@@ -144,14 +137,11 @@ public class MapTests : GameTest
     public void SpotsLeadToTheirStates(MapSpotID id, string state, StageID stage)
     {
         BootWithCar();
-        var spot = Map.GetMapSpotControllerByMapSpotID(id);
-        var stone = new GameObject("Stone");
-        stone.AddComponent<Collider>();
-        Trigger(spot, stone);
+        Trigger(Spot(id), Stranger());
         Engine.Step();
         Assert.Equal("MapPlayState", HostGame.CurrentStateName);
 
-        Trigger(spot, Car.gameObject);
+        EnterSpot(id);
         Assert.Equal("TransitionState", HostGame.CurrentStateName);
         RunUntilState(state);
         Assert.Equal(stage, Game.level.stageID);
@@ -162,11 +152,11 @@ public class MapTests : GameTest
     public void LeavingTheShopSpawnsAtTheSpotsExit()
     {
         BootWithCar();
-        var spot = Map.GetMapSpotControllerByMapSpotID(MapSpotID.RCShop);
+        var spot = Spot(MapSpotID.RCShop);
         Car.transform.position = spot.transform.position;
         Engine.Step();
         float distance = Game.player.statistics.TotalDistance.value;
-        Trigger(spot, Car.gameObject);
+        Trigger(spot);
         RunUntilState("RCShopState");
         Click(View.playerPanelController, "returnButton");
         RunUntilState("MapPlayState");
@@ -176,16 +166,16 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void RechargeSpotAddsAFifthAfterTheCountdownUnlessLeft()
+    public void RechargeSpotAddsAFifthAfterTheCountdownUnlessLeftOrNoVideoLoads()
     {
         BootWithCar();
         var battery = CarStats.Battery;
         battery.value = 100;
-        var spot = (RechargeMapSpotController)Map.GetMapSpotControllerByMapSpotID(MapSpotID.Recharge02);
+        var spot = (RechargeMapSpotController)Spot(MapSpotID.Recharge02);
         var panel = Get<GameObject>(spot, "coundownPanel");
 
         // Left after a second: no recharge.
-        Trigger(spot, Car.gameObject);
+        Trigger(spot);
         Engine.Run(1);
         Assert.True(panel.activeSelf);
         spot.gameObject.SendMessage("OnTriggerExit", Car.GetComponent<Collider>());
@@ -194,12 +184,21 @@ public class MapTests : GameTest
         Assert.True(battery.value < 100 && battery.value > 90);
 
         float before = battery.value;
-        Trigger(spot, Car.gameObject);
+        Trigger(spot);
         Engine.Run(2);
         Assert.Equal("1", Text(spot, "coundownText"));
         Engine.Run(1.5f);
         Assert.Equal(before - 3.5f + battery.maxValue / 5, battery.value, 0);
         Assert.False(panel.activeSelf);
+
+        // No video loads: the notification tells so, and nothing is added.
+        before = battery.value;
+        spot.gameObject.SendMessage("OnTriggerExit", Car.GetComponent<Collider>());
+        GoogleMobileAds.Api.MobileAds.StandInFailLoads = true;
+        Trigger(spot);
+        Engine.Run(4);
+        Assert.Equal("NO VIDEO", Get<Text>(View.notificationsPanelController, "title").text);
+        Assert.Equal(before - 4, battery.value, 0.1f);
     }
 
     static MapScreenController MapScreen => View.mapScreenController;
@@ -228,12 +227,7 @@ public class MapTests : GameTest
 
     static void Toggle(object panel, string group, int index) => Get<List<Toggle>>(Get<object>(panel, group), "toggles")[index].isOn = true;
 
-    static string SavedSettings()
-    {
-        string json = null;
-        PlayFab.PlayFabClientAPI.GetUserData(new PlayFab.ClientModels.GetUserDataRequest { Keys = new List<string> { PlayerData.SettingsDataKey } }, r => json = r.Data[PlayerData.SettingsDataKey].Value, e => { });
-        return json;
-    }
+    static string SavedSettings() => ServerData(PlayerData.SettingsDataKey);
 
     [Fact]
     public void SettingsAndControllersAreSavedWhenClosedAndUsedByTheNextInputs()
@@ -298,15 +292,9 @@ public class MapTests : GameTest
         Pause();
         int coins = Game.player.currencies.coins.value;
         GoogleMobileAds.Api.MobileAds.StandInFailLoads = true;
-        try
-        {
-            Click(MapScreen, "freeCoinsButton");
-            Engine.Run(1);
-        }
-        finally
-        {
-            GoogleMobileAds.Api.MobileAds.StandInFailLoads = false;
-        }
+        Click(MapScreen, "freeCoinsButton");
+        Engine.Run(1);
+        GoogleMobileAds.Api.MobileAds.StandInFailLoads = false;
         Assert.Equal(coins, Game.player.currencies.coins.value);
         Assert.True(View.notificationsPanelController.IsActive);
 
@@ -346,9 +334,11 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void EmptyBatteryPlaysTheNoBatteryTutorialToTheGarage()
+    public void EmptyBatteryPlaysTheNoBatteryTutorialWithItsEntryTextFallbackToTheGarage()
     {
         BootWithCar();
+        // An entry the CSV has no key for shows its own text.
+        DataSystem.Instance.tutorialData.GetTutorialSceneByID(TutorialSceneID.NoBatteryLeft).entries.Add(new TutorialEntry { content = "No key for me" });
         var battery = CarStats.Battery;
         var recharge = Get<Button>(View.vehicleStatsPanelController, "batteryRechargeButton");
         Engine.Run(battery.maxValue * 0.7f, 5);
@@ -374,7 +364,7 @@ public class MapTests : GameTest
             shown.Add(text.text);
             Click(View.tutorialPanelController, "continueButton");
         }
-        Assert.Equal(scene.entries.Count, shown.Distinct().Count());
+        Assert.Equal(new[] { "Your battery is empty!", "Recharge it in the garage to keep driving.", "No key for me" }, shown);
         RunUntilState("GarageInitState");
     }
 

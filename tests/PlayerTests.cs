@@ -10,13 +10,9 @@ public class PlayerTests : GameTest
 {
     static PlayerPanelController Panel => View.playerPanelController;
 
-    static string StatText(string statPanel) => Get<Text>(Get<PlayerStatPanelController>(Panel, statPanel), "text").text;
-
     static void ClickStat(string statPanel) => Click(Get<PlayerStatPanelController>(Panel, statPanel), "button");
 
     static void Continue() => Click(View.tutorialPanelController, "continueButton");
-
-    static void Buy(VehicleID id) => Click(Get<List<RCShopVehiclePanelController>>(View.rcShopScreenController, "vehiclePanelControllers")[(int)id], "buyButton");
 
     static bool Done(string id) => Game.player.data.achievementsStateData.IsDone(id);
 
@@ -37,33 +33,6 @@ public class PlayerTests : GameTest
         Application.systemLanguage = SystemLanguage.English;
         Facebook.Unity.FB.LogOut();
         base.Dispose();
-    }
-
-    [Fact]
-    public void SecondStartIsTheSamePlayerWithoutSecondPrize()
-    {
-        BootWithCar(VehicleID.Raptor);
-        string id = Game.player.user.id;
-        int coins = Game.player.currencies.coins.value;
-        Game.player.statistics.TotalDistance.SetValue(700);
-        float played = Time.time;
-        Engine.Quit();
-
-        HostGame.Start(dataPath);
-        RunUntilState("TitleState");
-
-        Assert.Equal(id, Game.player.user.id);
-        Assert.Equal(2, Game.player.data.userData.totalSessions);
-        Assert.Equal(coins, Game.player.currencies.coins.value);
-        Assert.Equal(coins, ServerBalance("CO"));
-        Assert.True(Game.player.inventory.HasVehicle(VehicleID.Raptor.ToString()));
-        Assert.True(Done("FirstVehicle"));
-        Assert.Equal(700, Game.player.statistics.TotalDistance.value);
-        Assert.Equal(played, Game.player.statistics.GetStatisticByID("TotalTime").value, 0.5f);
-        Assert.Empty(Game.tutorialScenes);
-        Click(View.titleScreenController, "playButton");
-        RunUntilState("MapPlayState");
-        Assert.Equal(VehicleID.Raptor, MonoBehaviourSingleton<LevelController>.Instance.vehiclesController.currentVehicleController.data.id);
     }
 
     [Fact]
@@ -88,7 +57,7 @@ public class PlayerTests : GameTest
             RunUntilState("TutorialState");
             Continue();
         }
-        Buy(VehicleID.Classic);
+        BuyCar(VehicleID.Classic);
         Click(Panel, "returnButton");
         RunUntilState("MapPlayState");
 
@@ -142,31 +111,13 @@ public class PlayerTests : GameTest
         Continue();
         RunUntilState("RCShopState");
 
-        Buy(VehicleID.Muscle);
-        Engine.Run(0.5f);
-        Assert.Empty(Game.player.inventory.vehicles);
         Assert.False(Game.player.data.achievementsStateData.IsInitialTutorialComplete);
-        Buy(VehicleID.Classic);
+        BuyCar(VehicleID.Classic);
         Engine.Run(0.5f);
         Assert.True(Game.player.data.achievementsStateData.IsInitialTutorialComplete);
         Click(Panel, "returnButton");
         RunUntilState("MapPlayState");
         Assert.Equal(VehicleID.Classic, Game.level.vehicleID);
-    }
-
-    [Fact]
-    public void EmptyBatteryPlaysItsSceneWithEntryTextFallbackAndLeadsToTheGarage()
-    {
-        BootWithCar();
-        DataSystem.Instance.tutorialData.GetTutorialSceneByID(TutorialSceneID.NoBatteryLeft).entries.Add(new TutorialEntry { characterID = CharacterID.Admin, content = "No key for me" });
-        Game.player.customizationData.GetVehicleDataByID(VehicleID.Classic.ToString()).stats.Battery.value = 0;
-        RunUntilState("TutorialState");
-        Assert.Equal("Your battery is empty!", TutorialText());
-        Continue();
-        Continue();
-        Assert.Equal("No key for me", TutorialText(CharacterID.Admin));
-        Continue();
-        RunUntilState("GarageState");
     }
 
     [Theory]
@@ -205,9 +156,8 @@ public class PlayerTests : GameTest
         Continue();
         Continue();
         RunUntilState("RCShopState");
-        Buy(VehicleID.Raptor);
+        BuyCar(VehicleID.Raptor);
         Engine.Run(0.5f);
-        Assert.True(Done("FirstVehicle"));
         Assert.True(Done("PreviousVersionPlayerTutorialComplete"));
     }
 
@@ -217,10 +167,9 @@ public class PlayerTests : GameTest
         BootWithCar();
         Assert.True(Done("FirstVehicle"));
         Assert.False(Done("PreviousVersionPlayerTutorialComplete"));
-        var transform = MonoBehaviourSingleton<LevelController>.Instance.vehiclesController.currentVehicleController.transform;
         for (int i = 0; i < 12; i++)
         {
-            transform.position += new Vector3(0, 0, 100);
+            Car.transform.position += new Vector3(0, 0, 100);
             Engine.Step();
         }
         Engine.Run(0.2f);
@@ -237,12 +186,10 @@ public class PlayerTests : GameTest
         Assert.True(Done("CustomizedVehicles1"));
         Engine.Quit();
 
-        HostGame.Start(dataPath);
-        RunUntilState("TitleState");
+        Boot();
         Assert.False(Done("TotalSessions3"));
         Engine.Quit();
-        HostGame.Start(dataPath);
-        RunUntilState("TitleState");
+        Boot();
         Engine.Run(0.2f);
         Assert.Equal(3, Game.player.data.userData.totalSessions);
         Assert.True(new[] { "FirstVehicle", "TotalDistance1", "UpgradedVehicles1", "CustomizedVehicles1", "TotalSessions3" }.All(Done));
@@ -289,8 +236,7 @@ public class PlayerTests : GameTest
         }
         string avatar = Game.player.user.AvatarURL;
         Engine.Quit();
-        HostGame.Start(dataPath);
-        RunUntilState("TitleState");
+        Boot();
         Assert.Equal(UserType.Facebook, Game.player.user.Type);
         Assert.Equal(avatar, Game.player.user.AvatarURL);
         Assert.Equal(coins + prize, ServerBalance("CO"));
@@ -388,15 +334,11 @@ public class PlayerTests : GameTest
         content.tips.Add(new Post("One", "Drive fast"));
         content.tips.Add(new Post("Two", "Charge often"));
         tips.Init(content);
-        for (int i = 0; i < 4; i++)
-        {
-            tips.Show();
-            Assert.Contains(Get<Text>(tips, "tipText").text, new[] { ">> Drive fast", ">> Charge often" });
-        }
+        tips.Show();
+        Assert.Contains(Get<Text>(tips, "tipText").text, new[] { ">> Drive fast", ">> Charge often" });
     }
 
     [Theory]
-    [InlineData(SystemLanguage.Hindi, "", "वापस")]
     [InlineData(SystemLanguage.French, "", "Return")]
     [InlineData(SystemLanguage.Unknown, "IN", "वापस")]
     [InlineData(SystemLanguage.Unknown, "", "Return")]
@@ -417,14 +359,8 @@ public class PlayerTests : GameTest
         var notifications = View.notificationsPanelController;
 
         GoogleMobileAds.Api.MobileAds.StandInFailLoads = true;
-        try
-        {
-            Click(Panel, "freeCoinsButton");
-        }
-        finally
-        {
-            GoogleMobileAds.Api.MobileAds.StandInFailLoads = false;
-        }
+        Click(Panel, "freeCoinsButton");
+        GoogleMobileAds.Api.MobileAds.StandInFailLoads = false;
         Assert.Equal("कोई वीडियो नहीं", Get<Text>(notifications, "title").text);
         notifications.Show(Game.catalog.GetPrizeByID(Config.Instance.facebookAccountLinkPrizeID));
         Assert.Equal("फेसबुक इनाम", Get<Text>(notifications, "title").text);

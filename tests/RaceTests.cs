@@ -4,7 +4,6 @@ using System.Linq;
 using PlayFab;
 using PlayFab.ClientModels;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -14,8 +13,6 @@ using Xunit;
 /// </summary>
 public class RaceTests : GameTest
 {
-    static VehicleController Car => LevelController.Instance.vehiclesController.currentVehicleController;
-
     static Stat Battery => Game.player.customizationData.GetVehicleDataByID(Game.level.vehicleID.ToString()).stats.Battery;
 
     static StageTrackController Stage => (StageTrackController)LevelController.Instance.GetStageControllerByStageID(Game.level.stageID);
@@ -34,14 +31,9 @@ public class RaceTests : GameTest
 
     static void Hit(Component trigger, Component by = null)
     {
-        trigger.gameObject.SendMessage("OnTriggerEnter", (by ?? Car).GetComponent<Collider>());
+        Trigger(trigger, by);
         Engine.Step();
     }
-
-    /// <summary>
-    /// A collider on a rival's layer, which the track's triggers ignore.
-    /// </summary>
-    static Collider Stranger() => new GameObject("Rival") { layer = 9 }.AddComponent<Collider>();
 
     static TrackPointController Point(TrackPointType type, int index = 0)
     {
@@ -80,11 +72,9 @@ public class RaceTests : GameTest
     /// <summary>
     /// Drives into a track spot on the map and waits for its level setup screen.
     /// </summary>
-    static void EnterSpot(MapSpotID spotID)
+    static void ToSetup(MapSpotID spotID)
     {
-        RunUntilState("MapPlayState");
-        var map = (StageMapController)LevelController.Instance.GetStageControllerByStageID(StageID.Map);
-        Hit(map.GetMapSpotControllerByMapSpotID(spotID));
+        EnterSpot(spotID);
         RunUntilState("LevelSetupState");
     }
 
@@ -108,7 +98,7 @@ public class RaceTests : GameTest
     void Race(MapSpotID spotID, string playState, bool rivals = false)
     {
         BootWithCar();
-        EnterSpot(spotID);
+        ToSetup(spotID);
         RivalToggles[rivals ? 1 : 0].isOn = true;
         PlayFromSetup(playState);
     }
@@ -117,7 +107,7 @@ public class RaceTests : GameTest
     public void LevelSetupSelectsFirstTrackAndOffersUnlockForMissingLicence()
     {
         BootWithCar();
-        EnterSpot(MapSpotID.RacingTrack);
+        ToSetup(MapSpotID.RacingTrack);
 
         Assert.Equal((TrackID.Racing01, ModeID.TimeTrial), (Game.level.trackID, Game.level.modeID));
         Assert.Equal(2, TrackPanels.Count(p => p.gameObject.activeSelf));
@@ -150,16 +140,10 @@ public class RaceTests : GameTest
     public void ReturnGoesToMapAndLowBatteryToGarage()
     {
         BootWithCar();
-        EnterSpot(MapSpotID.OffRoadTrack);
+        ToSetup(MapSpotID.OffRoadTrack);
         Click(View.playerPanelController, "returnButton");
         RunUntilState("MapPlayState");
-
-        // The map menu leads to the same setup.
-        Click(View.playerPanelController, "pauseButton");
-        RunUntilState("MapState");
-        Click(View.mapScreenController, "offRoadButton");
-        RunUntilState("LevelSetupState");
-        Assert.Equal((TrackID.OffRoad01, ModeID.Checkpoints), (Game.level.trackID, Game.level.modeID));
+        ToSetup(MapSpotID.OffRoadTrack);
 
         Battery.value = Battery.maxValue * Rules.batteryTrackConsumptionPercentage / 100f;
         float low = Battery.value;
@@ -167,8 +151,7 @@ public class RaceTests : GameTest
         Engine.Run(1);
         Assert.Equal("LevelSetupState", HostGame.CurrentStateName);
         Assert.Equal(low, Battery.value);
-        Assert.NotNull(Shown<NotificationsPanelController>(View, "notificationsPanelController"));
-        View.notificationsPanelController.OnPointerClick(new PointerEventData(EventSystem.current));
+        AcceptNotification();
         RunUntilState("GarageState");
     }
 
@@ -176,7 +159,7 @@ public class RaceTests : GameTest
     public void PlayLoadsStageOnceAndCountsDownAtFirstSpawnPoint()
     {
         BootWithCar();
-        EnterSpot(MapSpotID.RacingTrack);
+        ToSetup(MapSpotID.RacingTrack);
         float battery = Battery.CurrentPercentage;
         var countdown = PlayFromSetup("TimeTrialPlayState");
 
@@ -299,7 +282,7 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void CheckpointsAddTimeAndPostOnlyABetterCountWithAdContinue()
+    public void CheckpointsAddTimeAndPostOnlyABetterCountWithAdContinueOnlyWhenTheVideoLoads()
     {
         Race(MapSpotID.OffRoadTrack, "CheckpointsPlayState");
         var data = Game.level.play.checkpointsData;
@@ -338,7 +321,13 @@ public class RaceTests : GameTest
         Assert.Equal(2, Game.player.statistics.GetStatisticByID(board).value);
         Assert.Equal(coins + 200, ServerBalance("CO"));
 
-        // Continue after a rewarded video: a countdown, then play with the extra seconds.
+        // Continue: no video loads, nothing; after a rewarded video, a countdown, then play with
+        // the extra seconds.
+        GoogleMobileAds.Api.MobileAds.StandInFailLoads = true;
+        Click(complete, "continueButton");
+        Engine.Run(1);
+        Assert.Equal("CheckpointsCompleteState", HostGame.CurrentStateName);
+        GoogleMobileAds.Api.MobileAds.StandInFailLoads = false;
         Click(complete, "continueButton");
         RunUntilState("ContinueState");
         RunUntilState("CheckpointsPlayState");

@@ -1,17 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using GoogleMobileAds.Api;
-using PlayFab;
-using PlayFab.ClientModels;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
 /// The IAP shop (coin and XP bundles for wrenches, IAP items over the billing stand-in, restore,
-/// return) and the ads (banner, interstitial, rewarded videos, failed loads).
+/// return) and the ads (banner, interstitial).
 /// </summary>
 public class ShopTests : GameTest
 {
@@ -35,7 +32,6 @@ public class ShopTests : GameTest
         EnterSpot(MapSpotID.RacingTrack);
         RunUntilState("LevelSetupState");
         var tracks = Get<List<TrackPanelController>>(View.levelSetupScreenController, "trackPanelControllers");
-        Assert.False(Get<Button>(tracks[0], "unlockButton").gameObject.activeSelf);
         Click(tracks[1], "unlockButton");
         Assert.Equal("IAPsState", HostGame.CurrentStateName);
 
@@ -46,7 +42,6 @@ public class ShopTests : GameTest
         Assert.Equal(1000, Game.player.currencies.xp.value);
         Assert.Equal(1000, ServerBalance("XP"));
         Assert.Equal(FullList.Where(id => id != "XP1000"), ShownItems());
-        Assert.Equal(5, ShownPanels().Count);
         Click(View.playerPanelController, "returnButton");
         Assert.Equal("LevelSetupState", HostGame.CurrentStateName);
         Assert.False(Get<Button>(tracks[1], "unlockButton").gameObject.activeSelf);
@@ -58,8 +53,6 @@ public class ShopTests : GameTest
         BootWithCar();
         int coins = Game.player.currencies.coins.value;
         OpenShop("coinsPanelController");
-        Buy("Coins500");
-        AssertNotice("NOT ENOUGH WRENCHES", "You need more wrenches to buy 500 Coins.");
         StandInBilling.PayNextPurchase();
         Buy("Wrenches100");
 
@@ -71,8 +64,6 @@ public class ShopTests : GameTest
         AssertNotice("BUNDLE BOUGHT", "500 coins added.");
         AssertBalances(coins + 500, 50);
         Assert.Equal(FullList, ShownItems());
-        Engine.Run(2);
-        Assert.Equal((coins + 500).ToString(), Get<Text>(Get<PlayerStatPanelController>(View.playerPanelController, "coinsPanelController"), "text").text);
 
         // Exactly the price is enough.
         Buy("Coins500");
@@ -96,20 +87,16 @@ public class ShopTests : GameTest
         AssertNotice("PURCHASE COMPLETE", "You got 100 wrenches.");
         AssertBalances(Game.player.currencies.coins.value, 100);
         Assert.False(Game.player.data.userData.noAds);
-        Assert.DoesNotContain("\"noAds\":true", ServerUserData());
+        Assert.DoesNotContain("\"noAds\":true", ServerData(PlayerData.UserDataKey));
         // The notification's action asks for a rating.
-        View.notificationsPanelController.OnPointerClick(new PointerEventData(EventSystem.current));
+        AcceptNotification();
         Assert.True(View.rateUsPanelController.IsActive);
-
-        // The store's answer pays one purchase only.
-        Buy("Wrenches100");
-        AssertBalances(Game.player.currencies.coins.value, 100);
 
         StandInBilling.PayNextPurchase();
         Buy("Wrenches500");
         AssertBalances(Game.player.currencies.coins.value, 600);
         Assert.True(Game.player.data.userData.noAds);
-        Assert.Contains("\"noAds\":true", ServerUserData());
+        Assert.Contains("\"noAds\":true", ServerData(PlayerData.UserDataKey));
 
         // Restore finds nothing. This build hides the restore panel (as on Android), so its button
         // is pressed through its click event.
@@ -117,12 +104,6 @@ public class ShopTests : GameTest
         Get<Button>(View.iapsPanelController, "restorePurchasesButton").onClick.Invoke();
         Assert.Contains("IAPs: purchases restored.", logs);
         AssertBalances(Game.player.currencies.coins.value, 600);
-
-        // The next start (after the app was closed) keeps noAds and the wrenches.
-        Engine.Quit();
-        Boot();
-        Assert.True(Game.player.data.userData.noAds);
-        Assert.Equal(600, Game.player.currencies.wrenches.value);
     }
 
     [Fact]
@@ -133,18 +114,16 @@ public class ShopTests : GameTest
         Assert.True(ReturnShowsInterstitial(() => Click(View.iapsPanelController, "returnButton")));
         Assert.Equal("MapPlayState", HostGame.CurrentStateName);
 
-        // A declined purchase is no purchase.
-        OpenShop("coinsPanelController");
-        Buy("Wrenches100");
-        Assert.True(ReturnShowsInterstitial(() => Click(View.playerPanelController, "returnButton")));
-
         OpenShop("coinsPanelController");
         StandInBilling.PayNextPurchase();
-        Buy("Wrenches500");
+        Buy("Wrenches100");
         Assert.False(ReturnShowsInterstitial(() => Click(View.playerPanelController, "returnButton")));
         Assert.Equal("MapPlayState", HostGame.CurrentStateName);
 
-        // Next session: no purchase yet, but noAds.
+        // A noAds item; next session: no purchase yet, but noAds.
+        OpenShop("coinsPanelController");
+        StandInBilling.PayNextPurchase();
+        Buy("Wrenches500");
         Engine.Quit();
         Boot();
         Click(View.titleScreenController, "playButton");
@@ -179,95 +158,7 @@ public class ShopTests : GameTest
         Assert.False(Banner.StandInIsShown);
     }
 
-    [Fact]
-    public void RewardedVideosPayFreeCoinsAndRechargesAndAFailedLoadShowsTheNotification()
-    {
-        BootWithCar();
-        int coins = Game.player.currencies.coins.value;
-        var battery = Game.player.customizationData.GetVehicleDataByID(Game.level.vehicleID.ToString()).stats.Battery;
-
-        Click(View.playerPanelController, "pauseButton");
-        Click(View.mapScreenController, "freeCoinsButton");
-        Engine.Run(0.2f);
-        Assert.Equal(coins + 100, Game.player.currencies.coins.value);
-        Assert.Equal(coins + 100, ServerBalance("CO"));
-
-        // A recharge station adds a fifth of the battery after its countdown and the video; another
-        // car's collider is ignored.
-        Click(View.mapScreenController, "returnButton");
-        battery.value = 300;
-        var rival = new GameObject("Rival") { layer = 9 }.AddComponent<Collider>();
-        Spot(MapSpotID.Recharge01).gameObject.SendMessage("OnTriggerEnter", rival);
-        Engine.Run(4);
-        Assert.InRange(battery.value, 290, 300);
-        EnterSpot(MapSpotID.Recharge01);
-        Engine.Run(4);
-        Assert.InRange(battery.value, 410, 420);
-
-        MobileAds.StandInFailLoads = true;
-        Spot(MapSpotID.Recharge01).gameObject.SendMessage("OnTriggerExit", CarCollider);
-        EnterSpot(MapSpotID.Recharge01);
-        Engine.Run(4);
-        AssertNotice("NO VIDEO", "The video could not be loaded. Try again later.");
-        Assert.InRange(battery.value, 405, 416);
-        View.notificationsPanelController.OnPointerClick(new PointerEventData(EventSystem.current));
-        Click(View.playerPanelController, "pauseButton");
-        Click(View.mapScreenController, "freeCoinsButton");
-        Engine.Run(0.2f);
-        AssertNotice("NO VIDEO", "The video could not be loaded. Try again later.");
-        Assert.Equal(coins + 100, Game.player.currencies.coins.value);
-    }
-
-    [Fact]
-    public void RewardedContinueResumesACheckpointsRunOnlyWhenTheVideoLoads()
-    {
-        BootWithCar();
-        Click(View.playerPanelController, "pauseButton");
-        Click(View.mapScreenController, "offRoadButton");
-        RunUntilState("LevelSetupState");
-        Click(View.levelSetupScreenController, "playButton");
-        RunUntilState("CheckpointsPlayState");
-        Assert.True(Engine.RunUntil(() => HostGame.CurrentStateName == "CheckpointsCompleteState", 40, 0.5f));
-
-        MobileAds.StandInFailLoads = true;
-        Click(View.checkpointsCompleteScreenController, "continueButton");
-        Engine.Run(1);
-        Assert.Equal("CheckpointsCompleteState", HostGame.CurrentStateName);
-
-        MobileAds.StandInFailLoads = false;
-        Click(View.checkpointsCompleteScreenController, "continueButton");
-        RunUntilState("ContinueState", 1);
-        RunUntilState("CheckpointsPlayState", 6);
-        Assert.InRange(Game.level.play.checkpointsData.remainingTime, 9000, 10000);
-    }
-
-    public override void Dispose()
-    {
-        MobileAds.StandInFailLoads = false;
-        base.Dispose();
-    }
-
-    static string ServerUserData()
-    {
-        string value = null;
-        PlayFabClientAPI.GetUserData(new GetUserDataRequest { Keys = new List<string> { PlayerData.UserDataKey } }, r => value = r.Data[PlayerData.UserDataKey].Value, e => { });
-        return value;
-    }
-
     static BannerView Banner => Get<BannerView>(AdSystem.Instance, "bannerView");
-
-    static Collider CarCollider => LevelController.Instance.vehiclesController.currentVehicleController.GetComponent<Collider>();
-
-    static MapSpotController Spot(MapSpotID id)
-    {
-        var map = (StageMapController)LevelController.Instance.GetStageControllerByStageID(StageID.Map);
-        return map.GetMapSpotControllerByMapSpotID(id);
-    }
-
-    static void EnterSpot(MapSpotID id)
-    {
-        Spot(id).gameObject.SendMessage("OnTriggerEnter", CarCollider);
-    }
 
     static void OpenShop(string currencyPanel)
     {

@@ -19,6 +19,29 @@ public class StartTests : GameTest
     }
 
     [Fact]
+    public void SecondStartIsTheSamePlayerWithoutSecondPrize()
+    {
+        BootWithCar(VehicleID.Raptor);
+        string id = Game.player.user.id;
+        int coins = Game.player.currencies.coins.value;
+        Game.player.statistics.TotalDistance.SetValue(700);
+        float played = Time.time;
+        Engine.Quit();
+        Boot();
+
+        Assert.Equal(id, Game.player.user.id);
+        Assert.Equal(2, Game.player.data.userData.totalSessions);
+        Assert.Equal(coins, Game.player.currencies.coins.value);
+        Assert.Equal(coins, ServerBalance("CO"));
+        Assert.Equal(700, Game.player.statistics.TotalDistance.value);
+        Assert.Equal(played, Game.player.statistics.GetStatisticByID("TotalTime").value, 0.5f);
+        Assert.Empty(Game.tutorialScenes);
+        Click(View.titleScreenController, "playButton");
+        RunUntilState("MapPlayState");
+        Assert.Equal(VehicleID.Raptor, Car.data.id);
+    }
+
+    [Fact]
     public void UnreachableServerShowsNoConnectionUntilTryAgainReachesIt()
     {
         Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", "1");

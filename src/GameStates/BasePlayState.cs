@@ -26,8 +26,7 @@ namespace GameStates
 
             levelScreenController.ShowInputPanel(game.player.data.settingsData);
 
-            // Distance counts from where the car is now, not from where it was before it was
-            // placed (another stage, a spot's exit point).
+            // Distance counts from where the car was placed, not from where it stood before.
             TotalDistanceCountSystem.lastPosition = currentVehicleController.transform.position;
 
             // Recording starts on every Enter and is stopped by StopAllCoroutines in Exit, so each
@@ -112,8 +111,8 @@ namespace GameStates
         }
 
         /// <summary>
-        /// Reverse camera is entered only in the ThirdPerson (dynamic follow) mode, but returning to
-        /// follow happens in any mode once the vehicle stops reversing.
+        /// Reverse camera is entered only in ThirdPerson follow mode, but returning to follow happens
+        /// in any mode once the vehicle stops reversing.
         /// </summary>
         protected void ApplyReverseCameraSystem()
         {

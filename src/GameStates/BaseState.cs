@@ -14,20 +14,7 @@ namespace GameStates
     {
         #region Game
 
-        private GameController cachedGameController;
-
-        protected GameController gameController
-        {
-            get
-            {
-                if (cachedGameController == null)
-                {
-                    cachedGameController = GetComponent<GameController>();
-                }
-
-                return cachedGameController;
-            }
-        }
+        protected GameController gameController => GetComponent<GameController>();
 
         protected Game game => gameController.game;
 
@@ -47,11 +34,7 @@ namespace GameStates
 
         protected GarageScreenController garageScreenController => viewController.garageScreenController;
 
-        protected MultiplayerLobbyScreenController multiplayerLobbyScreenController => viewController.multiplayerLobbyScreenController;
-
         protected MapScreenController mapScreenController => viewController.mapScreenController;
-
-        protected LevelLoadScreenController levelLoadScreenController => viewController.levelLoadScreenController;
 
         protected LevelScreenController levelScreenController => viewController.levelScreenController;
 
@@ -63,8 +46,6 @@ namespace GameStates
 
         protected CheckpointsCompleteScreenController checkpointsCompleteScreenController => viewController.checkpointsCompleteScreenController;
 
-        protected MultiplayerCompleteScreenController multiplayerCompleteScreenController => viewController.multiplayerCompleteScreenController;
-
         protected SettingsPanelController settingsPanelController => viewController.settingsPanelController;
 
         protected ControllerSelectionPanelController controllerSelectionPanelController => viewController.controllerSelectionPanelController;
@@ -73,21 +54,15 @@ namespace GameStates
 
         protected RateUsPanelController rateUsPanelController => viewController.rateUsPanelController;
 
-        protected CrossPromoPanelController crossPromoPanelController => viewController.crossPromoPanelController;
-
         protected IAPsPanelController iapsPanelController => viewController.iapsPanelController;
 
         protected PlayerPanelController playerPanelController => viewController.playerPanelController;
-
-        protected TouchPanelController touchPanelController => viewController.touchPanelController;
 
         protected NotificationsPanelController notificationsPanelController => viewController.notificationsPanelController;
 
         protected TutorialPanelController tutorialPanelController => viewController.tutorialPanelController;
 
         protected VehicleStatsPanelController vehicleStatsPanelController => viewController.vehicleStatsPanelController;
-
-        protected PopUpController popUpController => viewController.popUpController;
 
         #endregion
 
@@ -114,17 +89,9 @@ namespace GameStates
         protected StageController currentStageController => levelController.GetStageControllerByStageID(game.level.stageID);
 
         /// <summary>
-        /// The level's track on the current stage; null on a stage without tracks.
+        /// The level's track on the current track stage.
         /// </summary>
-        protected TrackController currentTrackController
-        {
-            get
-            {
-                StageTrackController stageTrackController = currentStageController as StageTrackController;
-
-                return stageTrackController != null ? stageTrackController.GetTrackControllerByTrackID(game.level.trackID) : null;
-            }
-        }
+        protected TrackController currentTrackController => ((StageTrackController)currentStageController).GetTrackControllerByTrackID(game.level.trackID);
 
         #endregion
 
@@ -295,7 +262,7 @@ namespace GameStates
         {
             FB.LogInWithReadPermissions(new List<string> { "public_profile" }, result =>
             {
-                if (result.Cancelled || !string.IsNullOrEmpty(result.Error) || result.AccessToken == null)
+                if (result.Cancelled || !string.IsNullOrEmpty(result.Error))
                 {
                     Debug.LogWarning("Facebook sign-in did not complete: " + result.Error);
                     return;

@@ -1,8 +1,8 @@
 namespace GameStates
 {
     /// <summary>
-    /// Sets up a track run: resets play data, spawns the vehicle at the first spawn point (and the
-    /// rivals when they are on) and starts the countdown.
+    /// Sets up a track run: resets play data, spawns the vehicle at the first spawn point and
+    /// starts the countdown.
     /// </summary>
     public class LevelInitState : BaseState
     {
@@ -25,7 +25,10 @@ namespace GameStates
 
             // Assumes the stage has at least one spawn point; index 0 is the start position.
             currentVehicleController.ToIdleState(currentStageController.spawnPoints[0]);            
-            ShowAIRivals();
+            if (game.level.aiRivals)
+                levelController.aiRivalsController.Show(currentTrackController.spawnPoints);
+            else
+                levelController.aiRivalsController.Hide();
             CameraController.Instance.ToFollowState(currentVehicleController.transform);
 
             StartCoroutine(CountdownRoutine());
@@ -72,22 +75,6 @@ namespace GameStates
             }
 
             ToNextState();
-        }
-
-        /// <summary>
-        /// With rivals on, they stand at the track's spawn points after the player's (1 to
-        /// rivalAmount); with rivals off, any rival left from an earlier run is disabled.
-        /// </summary>
-        private void ShowAIRivals()
-        {
-            if (game.level.aiRivals)
-            {
-                levelController.aiRivalsController.Show(currentTrackController.spawnPoints);
-            }
-            else
-            {
-                levelController.aiRivalsController.Hide();
-            }
         }
 
         private void InitPlay()

@@ -110,8 +110,7 @@ namespace GameStates
                 VehicleUnlockingSystem.Apply(catalogVehicle).Then(() =>
                 {
                     game.level.vehicleID = catalogVehicle.ID;
-                    // The bought car is the player's saved car (saved on quit), as the garage's
-                    // selection is, so the next start finds a car the player owns.
+                    // The bought car is saved as the player's car, as the garage's selection is.
                     game.player.data.stateData.vehicleID = catalogVehicle.ID;
                     // Currency is deducted locally only after the unlock promise resolves, and the
                     // inventory is then reloaded.

@@ -141,8 +141,7 @@ namespace GameStates
 
         private void HideTutorialSceneScreens()
         {
-            // Both screens are hidden, whichever one was shown, and the button-less player panel,
-            // so the next state shows its own.
+            // Both screens are hidden, whichever one was shown.
             garageScreenController.Hide();
             rcShopScreenController.Hide();
             playerPanelController.Hide();

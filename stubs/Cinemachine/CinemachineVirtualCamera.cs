@@ -1,6 +1,4 @@
 // Stand-in for Cinemachine's Cinemachine.CinemachineVirtualCamera: a virtual camera with a pipeline.
-using UnityEngine;
-
 namespace Cinemachine
 {
     /// <summary>A virtual camera whose pipeline stages are components on its object.</summary>

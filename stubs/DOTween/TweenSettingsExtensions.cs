@@ -4,9 +4,9 @@ namespace DG.Tweening
     /// <summary>Settings chained on a tween.</summary>
     public static class TweenSettingsExtensions
     {
+        /// <summary>The tween is at its end already, so the curve changes nothing.</summary>
         public static T SetEase<T>(this T tween, Ease ease) where T : Tween
         {
-            tween.ease = ease;
             return tween;
         }
 

@@ -7,11 +7,8 @@ using UnityEngine;
 namespace Facebook.Unity
 {
     /// <summary>
-    /// Sign-in and Graph API queries, answered locally without a network. Sign-in always succeeds
-    /// as this device's local test user, whose id is "1000" followed by 11 digits derived from
-    /// SystemInfo.deviceUniqueIdentifier. The Graph API answers "/&lt;id&gt;?fields=..." queries
-    /// ("me" is the signed-in user) with the id and, when asked, the picture URL built from the id.
-    /// Callbacks run at once.
+    /// Answered locally at once: sign-in succeeds as this device's test user; the Graph API
+    /// answers "/&lt;id&gt;?fields=..." with the id and, when asked, its picture URL.
     /// </summary>
     public static class FB
     {
@@ -20,7 +17,7 @@ namespace Facebook.Unity
 
         public static bool IsInitialized { get; private set; }
 
-        public static bool IsLoggedIn
+        static bool IsLoggedIn
         {
             get { return AccessToken.CurrentAccessToken != null; }
         }

@@ -7,7 +7,7 @@ namespace Facebook.Unity
     internal class GraphResult : IGraphResult
     {
         public string Error { get; set; }
-        public bool Cancelled { get; set; }
+        public bool Cancelled { get; }
         public IDictionary<string, object> ResultDictionary { get; set; }
     }
 }

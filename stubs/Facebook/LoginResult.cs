@@ -4,8 +4,8 @@ namespace Facebook.Unity
     /// <summary>The answer to a sign-in.</summary>
     internal class LoginResult : ILoginResult
     {
-        public string Error { get; set; }
-        public bool Cancelled { get; set; }
+        public string Error { get; }
+        public bool Cancelled { get; }
         public AccessToken AccessToken { get; set; }
     }
 }

@@ -1,33 +1,25 @@
 // Stand-in for Google Mobile Ads' GoogleMobileAds.Api.AdRequest: the options of one ad load.
-using System.Collections.Generic;
-
 namespace GoogleMobileAds.Api
 {
-    /// <summary>The options of one ad load, made with <see cref="Builder"/>.</summary>
+    /// <summary>The options of one ad load, made with <see cref="Builder"/>; every ad here is a test ad.</summary>
     public class AdRequest
     {
-        /// <summary>Devices that get test ads.</summary>
-        public List<string> TestDevices { get; private set; }
-
-        AdRequest(List<string> testDevices)
+        AdRequest()
         {
-            TestDevices = testDevices;
         }
 
         /// <summary>Builds an <see cref="AdRequest"/>.</summary>
         public class Builder
         {
-            readonly List<string> testDevices = new List<string>();
-
+            /// <summary>Every device gets test ads here, so the device is not kept.</summary>
             public Builder AddTestDevice(string deviceId)
             {
-                testDevices.Add(deviceId);
                 return this;
             }
 
             public AdRequest Build()
             {
-                return new AdRequest(new List<string>(testDevices));
+                return new AdRequest();
             }
         }
     }

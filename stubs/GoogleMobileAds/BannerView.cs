@@ -9,25 +9,16 @@ namespace GoogleMobileAds.Api
     /// </summary>
     public class BannerView
     {
-        #region Non public members
-        readonly string adUnitId;
-        readonly AdSize adSize;
-        readonly AdPosition position;
-        #endregion
-
         #region Events
         public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         #endregion
 
         /// <summary>Stand-in member (tests): whether the banner is on screen.</summary>
         public bool StandInIsShown { get; private set; }
 
+        /// <summary>The ad unit, size and place change nothing here: no ad is drawn.</summary>
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
-            this.adUnitId = adUnitId;
-            this.adSize = adSize;
-            this.position = position;
         }
 
         #region Public methods
@@ -35,7 +26,6 @@ namespace GoogleMobileAds.Api
         {
             if (MobileAds.StandInFailLoads)
             {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = MobileAds.StandInFailMessage });
                 return;
             }
 

@@ -3,14 +3,10 @@ using System;
 
 namespace GoogleMobileAds.Api
 {
-    /// <summary>
-    /// A full-screen ad. A load succeeds at once (unless <see cref="MobileAds.StandInFailLoads"/>);
-    /// Show opens the loaded ad and closes it at once, after which it must be loaded again.
-    /// </summary>
+    /// <summary>A full-screen ad: it loads at once (unless MobileAds.StandInFailLoads) and closes as soon as shown.</summary>
     public class InterstitialAd
     {
         #region Non public members
-        readonly string adUnitId;
         bool isLoaded;
         #endregion
 
@@ -20,9 +16,9 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdClosed;
         #endregion
 
+        /// <summary>Every ad unit serves the same ads here.</summary>
         public InterstitialAd(string adUnitId)
         {
-            this.adUnitId = adUnitId;
         }
 
         #region Public methods

@@ -3,11 +3,7 @@ using System;
 
 namespace GoogleMobileAds.Api
 {
-    /// <summary>
-    /// The shared rewarded video ad. A load succeeds at once (unless
-    /// <see cref="MobileAds.StandInFailLoads"/>); Show plays the loaded video to the end: it raises
-    /// OnAdRewarded, then OnAdClosed, after which it must be loaded again.
-    /// </summary>
+    /// <summary>The shared rewarded video: it loads at once (unless MobileAds.StandInFailLoads); Show pays and closes.</summary>
     public class RewardBasedVideoAd
     {
         #region Non public members

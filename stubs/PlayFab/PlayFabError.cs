@@ -5,11 +5,5 @@ namespace PlayFab
     public class PlayFabError
     {
         public string ErrorMessage;
-
-        /// <summary>The error as one line for the log.</summary>
-        public string GenerateErrorReport()
-        {
-            return "PlayFab error: " + ErrorMessage;
-        }
     }
 }

@@ -1,6 +1,4 @@
 // Stand-in for PlayFab's game server: the game's title, in process (stand-in's own type, not PlayFab API).
-// Catalog and title data come from the seed files beside the build; players and everything they own
-// are saved to <persistentDataPath>/playfab-title.json after every change.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +9,10 @@ using PlayFab.ClientModels;
 
 namespace PlayFab
 {
-    /// <summary>The title's state and the server side of every client call.</summary>
+    /// <summary>
+    /// The server side of every client call. Catalog and title data come from the seed files;
+    /// the players are saved to persistentDataPath after every change.
+    /// </summary>
     internal class StandInTitle
     {
         #region Constants
@@ -106,7 +107,7 @@ namespace PlayFab
             found.LastLogin = DateTime.UtcNow;
             player = found;
             Save();
-            return new LoginResult { PlayFabId = found.PlayFabId, NewlyCreated = created };
+            return new LoginResult { NewlyCreated = created };
         }
 
         public GetPlayerProfileResult GetPlayerProfile(GetPlayerProfileRequest request)
@@ -128,10 +129,7 @@ namespace PlayFab
             return new EmptyResponse();
         }
 
-        /// <summary>
-        /// Links the Facebook user the token belongs to, asked of the Facebook stand-in as the server asks
-        /// Facebook. Its test user has no name, so the linked account's Username stays null.
-        /// </summary>
+        /// <summary>Links the Facebook user of the token, as the Facebook stand-in knows it.</summary>
         public LinkFacebookAccountResult LinkFacebookAccount(LinkFacebookAccountRequest request)
         {
             Facebook.Unity.AccessToken token = Facebook.Unity.AccessToken.CurrentAccessToken;
@@ -250,7 +248,7 @@ namespace PlayFab
                 player.Inventory.Remove(item);
             }
             Save();
-            return new ConsumeItemResult { ItemInstanceId = item.ItemInstanceId, RemainingUses = item.RemainingUses.Value };
+            return new ConsumeItemResult();
         }
 
         public GetCatalogItemsResult GetCatalogItems(GetCatalogItemsRequest request)
@@ -331,8 +329,6 @@ namespace PlayFab
                 {
                     Position = position,
                     StatValue = p.Statistics[request.StatisticName],
-                    PlayFabId = p.PlayFabId,
-                    DisplayName = p.DisplayName,
                     Profile = Profile(p, request.ProfileConstraints)
                 }).ToList()
             };
@@ -343,7 +339,7 @@ namespace PlayFab
         /// <summary>Runs one of the title's cloud script functions; an unknown one answers with result.Error.</summary>
         public ExecuteCloudScriptResult ExecuteCloudScript(ExecuteCloudScriptRequest request)
         {
-            var result = new ExecuteCloudScriptResult { FunctionName = request.FunctionName, Logs = new List<LogStatement>() };
+            var result = new ExecuteCloudScriptResult { Logs = new List<LogStatement>() };
             JObject args = request.FunctionParameter == null ? new JObject() : JObject.FromObject(request.FunctionParameter);
             switch (request.FunctionName)
             {

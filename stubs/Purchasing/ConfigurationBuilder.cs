@@ -17,9 +17,10 @@ namespace UnityEngine.Purchasing
             return new ConfigurationBuilder();
         }
 
+        /// <summary>Every product is sold the same way here, so the type is not kept.</summary>
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            products.Add(new ProductDefinition(id, type));
+            products.Add(new ProductDefinition(id));
             return this;
         }
     }

@@ -6,13 +6,11 @@ namespace UnityEngine.Purchasing
     {
         public ProductDefinition definition { get; private set; }
         public ProductMetadata metadata { get; private set; }
-        public bool availableToPurchase { get; private set; }
 
-        internal Product(ProductDefinition definition, ProductMetadata metadata, bool availableToPurchase)
+        internal Product(ProductDefinition definition, ProductMetadata metadata)
         {
             this.definition = definition;
             this.metadata = metadata;
-            this.availableToPurchase = availableToPurchase;
         }
     }
 }

@@ -1,16 +1,14 @@
 // Stand-in for Unity IAP's UnityEngine.Purchasing.ProductDefinition: what a product is.
 namespace UnityEngine.Purchasing
 {
-    /// <summary>What a product is.</summary>
+    /// <summary>What a product is: its id.</summary>
     public class ProductDefinition
     {
         public string id { get; private set; }
-        public ProductType type { get; private set; }
 
-        public ProductDefinition(string id, ProductType type)
+        internal ProductDefinition(string id)
         {
             this.id = id;
-            this.type = type;
         }
     }
 }

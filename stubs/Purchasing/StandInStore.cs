@@ -7,9 +7,8 @@ using System.Linq;
 namespace UnityEngine.Purchasing
 {
     /// <summary>
-    /// The local store behind <see cref="UnityPurchasing"/>. Every added product is on sale; the
-    /// n-th added (from 0) is priced "$n.99". A purchase answers OnPurchaseFailed(PaymentDeclined)
-    /// unless <see cref="StandInBilling.PayNextPurchase"/> was called; restore finds nothing.
+    /// The local store: the n-th product costs "$n.99"; a purchase is declined unless a test
+    /// called <see cref="StandInBilling.PayNextPurchase"/>; restore finds nothing.
     /// </summary>
     internal class StandInStore : IStoreController, IExtensionProvider, IAppleExtensions
     {
@@ -22,8 +21,7 @@ namespace UnityEngine.Purchasing
             this.listener = listener;
             products = new ProductCollection(definitions.Select((definition, index) => new Product(
                 definition,
-                new ProductMetadata(string.Format(CultureInfo.InvariantCulture, "${0}.99", index)),
-                true)).ToList());
+                new ProductMetadata(string.Format(CultureInfo.InvariantCulture, "${0}.99", index)))).ToList());
         }
 
         public void InitiatePurchase(string productId)
@@ -31,7 +29,7 @@ namespace UnityEngine.Purchasing
             Product product = products.WithID(productId);
             if (product == null)
             {
-                Product unknown = new Product(new ProductDefinition(productId, ProductType.Consumable), new ProductMetadata(string.Empty), false);
+                Product unknown = new Product(new ProductDefinition(productId), new ProductMetadata(string.Empty));
                 listener.OnPurchaseFailed(unknown, PurchaseFailureReason.ProductUnavailable);
                 return;
             }

@@ -5,10 +5,8 @@ using System.Collections.Generic;
 namespace RSG
 {
     /// <summary>
-    /// A promise without a value. Handlers run synchronously: at once when attached to a settled
-    /// promise, otherwise when it settles. A promise settles once; later Resolve or Reject calls
-    /// are ignored. A handler that throws rejects the promise its Then or Catch returned, and a
-    /// rejection passes down the chain to the next Catch.
+    /// A promise without a value. Handlers run when it settles (at once if it has); it settles
+    /// once; a handler that throws rejects the promise its Then or Catch returned.
     /// </summary>
     public class Promise : IPromise
     {

@@ -5,10 +5,8 @@ using System.Collections.Generic;
 namespace RSG
 {
     /// <summary>
-    /// A promise of a value. Handlers run synchronously: at once when attached to a settled
-    /// promise, otherwise when it settles. A promise settles once; later Resolve or Reject calls
-    /// are ignored. A handler that throws rejects the promise its Then or Catch returned, and a
-    /// rejection passes down the chain to the next Catch.
+    /// A promise of a value. Handlers run when it settles (at once if it has); it settles once;
+    /// a handler that throws rejects the promise its Then or Catch returned.
     /// </summary>
     public class Promise<T> : IPromise<T>
     {
@@ -74,26 +72,6 @@ namespace RSG
             Subscribe(resolved =>
             {
                 IPromise next;
-                try
-                {
-                    next = onResolved(resolved);
-                }
-                catch (Exception ex)
-                {
-                    result.Reject(ex);
-                    return;
-                }
-                next.Then(result.Resolve).Catch(result.Reject);
-            }, result.Reject);
-            return result;
-        }
-
-        public IPromise<U> Then<U>(Func<T, IPromise<U>> onResolved)
-        {
-            Promise<U> result = new Promise<U>();
-            Subscribe(resolved =>
-            {
-                IPromise<U> next;
                 try
                 {
                     next = onResolved(resolved);

@@ -4,11 +4,7 @@ using System.Text;
 
 namespace Assets.SimpleLocalization
 {
-    /// <summary>
-    /// Splits CSV text into rows of fields: fields are separated by commas and rows by line
-    /// breaks; a field in double quotes may hold commas, line breaks and doubled quotes ("").
-    /// Blank lines are skipped.
-    /// </summary>
+    /// <summary>Splits CSV text into rows of fields (quoted fields, doubled quotes); blank lines are skipped.</summary>
     internal static class CsvReader
     {
         public static List<List<string>> Parse(string text)

@@ -8,10 +8,8 @@ using UnityEngine;
 namespace Assets.SimpleLocalization
 {
     /// <summary>
-    /// Translations read from the CSV files under Resources/&lt;path&gt;/ beside the build. Each
-    /// file's first row is "Key" followed by language names (SystemLanguage names, e.g.
-    /// "English,Hindi"); each further row is a key followed by its text in each language.
-    /// Localize throws KeyNotFoundException for a language or key that no file holds.
+    /// Translations from the CSV files under Resources/&lt;path&gt;/: a "Key" column, then one
+    /// column per language. Localize throws for an unknown language or key.
     /// </summary>
     public static class LocalizationManager
     {
@@ -22,7 +20,7 @@ namespace Assets.SimpleLocalization
         public static string Language { get; set; } = "English";
 
         /// <summary>Replaces the translations with those of every CSV file under Resources/&lt;path&gt;/.</summary>
-        public static void Read(string path = "Localization")
+        public static void Read(string path)
         {
             dictionary.Clear();
 

@@ -5,14 +5,14 @@ using System.IO;
 namespace UnityEngine
 {
     /// <summary>
-    /// The app as a phone player (Android). persistentDataPath and systemLanguage can be set
-    /// (Engine.Reset sets the path); OpenURL only records the URL in lastOpenedURL.
+    /// The app. systemLanguage can be set; Engine.Reset sets persistentDataPath; OpenURL only
+    /// records the URL in lastOpenedURL.
     /// </summary>
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-        /// <summary>Raised by every Debug.Log / LogWarning / LogError / LogException.</summary>
+        /// <summary>Raised by every Debug.LogWarning / LogError / LogException.</summary>
         public static event LogCallback logMessageReceived;
 
         public static string persistentDataPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "PersistentData");
@@ -22,25 +22,9 @@ namespace UnityEngine
         /// <summary>Stand-in member: the URL last passed to OpenURL.</summary>
         public static string lastOpenedURL { get; set; }
 
-        public static bool isEditor
-        {
-            get { return false; }
-        }
-
-        public static RuntimePlatform platform
-        {
-            get { return RuntimePlatform.Android; }
-        }
-
         public static void OpenURL(string url)
         {
             lastOpenedURL = url;
-        }
-
-        /// <summary>Runs the quit handlers (Engine.Quit); the host ends the loop.</summary>
-        public static void Quit()
-        {
-            Engine.Quit();
         }
 
         internal static void Raise(string condition, string stackTrace, LogType type)

@@ -1,5 +1,4 @@
-// Stand-ins for Unity's script attributes (UnityEngine.SerializeField, HideInInspector,
-// HeaderAttribute, RangeAttribute, CreateAssetMenuAttribute, RequireComponent).
+// Stand-ins for Unity's script attributes (SerializeField, HideInInspector, Header, Range, CreateAssetMenu, RequireComponent).
 using System;
 
 namespace UnityEngine
@@ -20,11 +19,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute
     {
-        public readonly string header;
-
         public HeaderAttribute(string header)
         {
-            this.header = header;
         }
     }
 
@@ -32,13 +28,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class RangeAttribute : Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(float min, float max)
         {
-            this.min = min;
-            this.max = max;
         }
     }
 
@@ -51,27 +42,15 @@ namespace UnityEngine
         public int order { get; set; }
     }
 
-    /// <summary>AddComponent adds the named components first when the object lacks them.</summary>
+    /// <summary>AddComponent adds the named component first when the object lacks it.</summary>
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
     public sealed class RequireComponent : Attribute
     {
         public Type m_Type0;
-        public Type m_Type1;
-        public Type m_Type2;
 
         public RequireComponent(Type requiredComponent)
         {
             m_Type0 = requiredComponent;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent)
-        {
-            m_Type1 = requiredComponent2;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2)
-        {
-            m_Type2 = requiredComponent3;
         }
     }
 }

@@ -1,10 +1,7 @@
 // Stand-in for Unity's UnityEngine.AudioSource: a sound player's settings and state; no sound is made.
 namespace UnityEngine
 {
-    /// <summary>
-    /// A sound player's settings and state. No sound is made: a looping source plays from Play
-    /// until Stop, any other until its clip's length has passed in simulated time.
-    /// </summary>
+    /// <summary>A sound player: a looping source plays until Stop, any other for its clip's length.</summary>
     public class AudioSource : Behaviour
     {
         private bool playing;

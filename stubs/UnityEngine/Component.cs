@@ -4,7 +4,7 @@ using System;
 namespace UnityEngine
 {
     /// <summary>
-    /// Base of everything attached to a GameObject. Its name and tag are its GameObject's.
+    /// Base of everything attached to a GameObject. Its name is its GameObject's.
     /// </summary>
     public class Component : Object
     {
@@ -20,12 +20,6 @@ namespace UnityEngine
             get { return m_GameObject.transform; }
         }
 
-        public string tag
-        {
-            get { return m_GameObject.tag; }
-            set { m_GameObject.tag = value; }
-        }
-
         internal override string GetName()
         {
             return m_GameObject?.name;
@@ -34,11 +28,6 @@ namespace UnityEngine
         internal override void SetName(string value)
         {
             m_GameObject.name = value;
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return m_GameObject.CompareTag(tag);
         }
 
         public T GetComponent<T>()
@@ -51,11 +40,6 @@ namespace UnityEngine
             return m_GameObject.GetComponent(type);
         }
 
-        public T[] GetComponents<T>()
-        {
-            return m_GameObject.GetComponents<T>();
-        }
-
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             return m_GameObject.GetComponentInChildren<T>(includeInactive);
@@ -64,16 +48,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return m_GameObject.GetComponentInParent<T>();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            m_GameObject.SendMessage(methodName, value);
         }
     }
 }

@@ -5,10 +5,8 @@ using System.Collections;
 namespace UnityEngine
 {
     /// <summary>
-    /// A routine run by its MonoBehaviour. After each step it waits for what it yielded: null
-    /// (next frame), WaitForSeconds (game time), a Coroutine, an AsyncOperation or an IEnumerator
-    /// (run as a nested coroutine, which covers WWW and CustomYieldInstruction); a routine waiting
-    /// for another one goes on in the frame that one ends.
+    /// A routine run by its MonoBehaviour, waiting after each step for what it yielded: the next
+    /// frame, WaitForSeconds, a Coroutine, an AsyncOperation or a nested IEnumerator.
     /// </summary>
     public sealed class Coroutine : YieldInstruction
     {

@@ -8,9 +8,8 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine
 {
     /// <summary>
-    /// Holds every GameObject and script and runs the frames. A Step is one frame: scene loads
-    /// that may activate, Start of new scripts, FixedUpdate, Update, coroutines, LateUpdate, then
-    /// the destroys due. Script messages are called as Unity calls them (exceptions are logged).
+    /// Holds every GameObject and script and runs the frames. A Step is one frame: scene loads,
+    /// Start of new scripts, FixedUpdate, Update, coroutines, LateUpdate.
     /// </summary>
     public static class Engine
     {
@@ -20,7 +19,6 @@ namespace UnityEngine
 
         static readonly List<GameObject> gameObjects = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        static readonly List<(Object target, double time)> destroys = new List<(Object, double)>();
         /// <summary>While a scene builder runs, scripts are woken only when it returns.</summary>
         static int deferDepth;
         static readonly List<MonoBehaviour> deferred = new List<MonoBehaviour>();
@@ -40,17 +38,12 @@ namespace UnityEngine
             gameObjects.Clear();
             behaviours.Clear();
             coroutines.Clear();
-            destroys.Clear();
             deferred.Clear();
             deferDepth = 0;
             Resources.UnloadAll();
             SceneManager.Clear();
             time = 0;
             Time.deltaTime = 0f;
-            Time.unscaledDeltaTime = 0f;
-            Time.unscaledTime = 0f;
-            Time.fixedDeltaTime = 0.02f;
-            Time.timeScale = 1f;
             Time.frameCount = 0;
             Directory.CreateDirectory(persistentDataPath);
             Application.persistentDataPath = persistentDataPath;
@@ -58,15 +51,12 @@ namespace UnityEngine
             PlayerPrefs.Load();
         }
 
-        /// <summary>One frame of deltaTime seconds (scaled by Time.timeScale).</summary>
+        /// <summary>One frame of deltaTime seconds.</summary>
         public static void Step(float deltaTime = 1f / 30f)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = deltaTime;
-            Time.unscaledTime += deltaTime;
-            Time.deltaTime = deltaTime * Time.timeScale;
-            Time.fixedDeltaTime = Time.deltaTime;
-            time += Time.deltaTime;
+            Time.deltaTime = deltaTime;
+            time += deltaTime;
 
             SceneManager.ActivatePendingLoads();
             int count = behaviours.Count;
@@ -79,21 +69,17 @@ namespace UnityEngine
                     ScriptMessages.Call(behaviour, ScriptMessages.For(behaviour.GetType()).Start);
                 }
             }
-            if (Time.timeScale > 0f)
-            {
-                RunPhase(m => m.FixedUpdate);
-            }
+            RunPhase(m => m.FixedUpdate);
             RunPhase(m => m.Update);
             RunCoroutines();
             RunPhase(m => m.LateUpdate);
-            DestroyDue();
 
             behaviours.RemoveAll(b => b.isDestroyed);
             coroutines.RemoveAll(c => c.done);
             gameObjects.RemoveAll(go => go.isDestroyed);
         }
 
-        /// <summary>Steps for the given seconds of unscaled time.</summary>
+        /// <summary>Steps for the given seconds.</summary>
         public static void Run(float seconds, float deltaTime = 1f / 30f)
         {
             for (int i = 0; i < StepsFor(seconds, deltaTime); i++)
@@ -126,25 +112,11 @@ namespace UnityEngine
         /// <summary>OnApplicationQuit on the scripts of active objects, then PlayerPrefs saved.</summary>
         public static void Quit()
         {
-            foreach (MonoBehaviour behaviour in LiveBehaviours())
+            foreach (MonoBehaviour behaviour in behaviours.FindAll(b => !b.isDestroyed && b.awoken && b.gameObject.activeInHierarchy))
             {
                 ScriptMessages.Call(behaviour, ScriptMessages.For(behaviour.GetType()).OnApplicationQuit);
             }
             PlayerPrefs.Save();
-        }
-
-        /// <summary>OnApplicationPause(paused) on the scripts of active objects.</summary>
-        public static void Pause(bool paused)
-        {
-            foreach (MonoBehaviour behaviour in LiveBehaviours())
-            {
-                ScriptMessages.Call(behaviour, ScriptMessages.For(behaviour.GetType()).OnApplicationPause, paused);
-            }
-        }
-
-        static List<MonoBehaviour> LiveBehaviours()
-        {
-            return behaviours.FindAll(b => !b.isDestroyed && b.awoken && b.gameObject.activeInHierarchy);
         }
 
         static void RunPhase(Func<ScriptMessages.Set, System.Reflection.MethodInfo> message)
@@ -300,25 +272,6 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in waiting)
             {
                 Wake(behaviour);
-            }
-        }
-
-        internal static void DestroyLater(Object target, float delay)
-        {
-            destroys.Add((target, time + delay));
-        }
-
-        static void DestroyDue()
-        {
-            while (true)
-            {
-                List<(Object target, double time)> due = destroys.FindAll(d => d.time <= time);
-                if (due.Count == 0)
-                {
-                    return;
-                }
-                destroys.RemoveAll(d => d.time <= time);
-                due.ForEach(d => DestroyNow(d.target));
             }
         }
 

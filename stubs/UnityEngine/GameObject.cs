@@ -17,22 +17,9 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
 
         public int layer;
-        public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, true)
         {
-        }
-
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type type in components)
-            {
-                AddComponent(type);
-            }
         }
 
         /// <summary>Creates the object; a clone gets its Transform from the original.</summary>
@@ -57,11 +44,6 @@ namespace UnityEngine
         public GameObject gameObject
         {
             get { return this; }
-        }
-
-        public Scene scene
-        {
-            get { return new Scene(m_Transform.root.gameObject.sceneIndex); }
         }
 
         public bool activeSelf
@@ -105,11 +87,6 @@ namespace UnityEngine
             }
         }
 
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
-
         #region Components
         public T AddComponent<T>() where T : Component
         {
@@ -122,12 +99,9 @@ namespace UnityEngine
         {
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
+                if (GetComponent(require.m_Type0) == null)
                 {
-                    if (required != null && GetComponent(required) == null)
-                    {
-                        AddComponent(required);
-                    }
+                    AddComponent(require.m_Type0);
                 }
             }
             if (typeof(Transform).IsAssignableFrom(componentType))
@@ -166,13 +140,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            List<T> found = new List<T>();
-            Collect(this, false, false, found);
-            return found.ToArray();
-        }
-
         /// <summary>The first component of the type on this object or a child (depth first), on
         /// active objects only unless includeInactive.</summary>
         public T GetComponentInChildren<T>(bool includeInactive = false)
@@ -180,7 +147,7 @@ namespace UnityEngine
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         }
 
-        public Component GetComponentInChildren(Type type, bool includeInactive = false)
+        Component GetComponentInChildren(Type type, bool includeInactive)
         {
             if (includeInactive || activeInHierarchy)
             {
@@ -204,27 +171,13 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             List<T> found = new List<T>();
-            Collect(this, true, includeInactive, found);
+            Collect(this, includeInactive, found);
             return found.ToArray();
         }
 
-        /// <summary>The first component of the type on this object or a parent.</summary>
-        public T GetComponentInParent<T>()
+        static void Collect<T>(GameObject go, bool includeInactive, List<T> found)
         {
-            for (Transform t = m_Transform; t != null; t = t.parent)
-            {
-                Component found = t.gameObject.GetComponent(typeof(T));
-                if (found != null)
-                {
-                    return (T)(object)found;
-                }
-            }
-            return default(T);
-        }
-
-        static void Collect<T>(GameObject go, bool children, bool includeInactive, List<T> found)
-        {
-            if (children && !includeInactive && !go.activeInHierarchy)
+            if (!includeInactive && !go.activeInHierarchy)
             {
                 return;
             }
@@ -235,19 +188,16 @@ namespace UnityEngine
                     found.Add(match);
                 }
             }
-            if (children)
+            foreach (Transform child in go.m_Transform.children)
             {
-                foreach (Transform child in go.m_Transform.children)
-                {
-                    Collect(child.gameObject, true, includeInactive, found);
-                }
+                Collect(child.gameObject, includeInactive, found);
             }
         }
         #endregion
 
         /// <summary>Calls the named method (any access level) on every MonoBehaviour of this
         /// active object, passing value when the method takes one parameter.</summary>
-        public void SendMessage(string methodName, object value = null)
+        public void SendMessage(string methodName, object value)
         {
             if (!activeInHierarchy)
             {

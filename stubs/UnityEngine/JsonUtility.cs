@@ -8,11 +8,8 @@ using Newtonsoft.Json.Serialization;
 namespace UnityEngine
 {
     /// <summary>
-    /// JSON as Unity's serializer writes it: the serialized fields only (public or
-    /// [SerializeField], no properties, no [NonSerialized]), enums as numbers. A field of an
-    /// Object type holds the asset's name: reading loads a ScriptableObject of that name from
-    /// Resources, or makes a blank placeholder of the field's type (Sprite, Texture, Mesh, ...)
-    /// with that name. Read objects get Unity's serialized-field defaults.
+    /// JSON of the serialized fields, enums as numbers. An Object field holds an asset name: a
+    /// ScriptableObject is loaded from Resources, any other becomes a blank placeholder.
     /// </summary>
     public static class JsonUtility
     {
@@ -25,28 +22,18 @@ namespace UnityEngine
 
         public static string ToJson(object obj)
         {
-            return ToJson(obj, false);
+            return obj == null ? "" : JsonConvert.SerializeObject(obj, Formatting.None, settings);
         }
 
-        public static string ToJson(object obj, bool prettyPrint)
-        {
-            return obj == null ? "" : JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, settings);
-        }
-
+        /// <summary>A new object of the type filled from the JSON; default for empty text.</summary>
         public static T FromJson<T>(string json)
-        {
-            return (T)FromJson(json, typeof(T));
-        }
-
-        /// <summary>A new object of the type filled from the JSON; null for empty text.</summary>
-        public static object FromJson(string json, Type type)
         {
             if (string.IsNullOrEmpty(json))
             {
-                return null;
+                return default(T);
             }
-            object result = JsonConvert.DeserializeObject(json, type, settings);
-            if (result != null && type.IsClass)
+            T result = JsonConvert.DeserializeObject<T>(json, settings);
+            if (result != null && typeof(T).IsClass)
             {
                 SerializedFields.ApplyDefaults(result);
             }

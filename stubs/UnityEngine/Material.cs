@@ -3,11 +3,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>A surface's shader properties; here the colour and texture properties by name.</summary>
+    /// <summary>A surface's shader properties; here the colour properties by name (textures are not kept).</summary>
     public class Material : Object
     {
         private readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-        private readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 
         public Material()
         {
@@ -18,7 +17,6 @@ namespace UnityEngine
         {
             name = source.name;
             colors = new Dictionary<string, Color>(source.colors);
-            textures = new Dictionary<string, Texture>(source.textures);
         }
 
         /// <summary>The main colour ("_Color").</summary>
@@ -34,20 +32,14 @@ namespace UnityEngine
         }
 
         /// <summary>The colour set under that name; white when never set.</summary>
-        public Color GetColor(string name)
+        private Color GetColor(string name)
         {
             return colors.TryGetValue(name, out Color value) ? value : Color.white;
         }
 
+        /// <summary>Nothing is drawn and nothing reads a texture back, so it is not kept.</summary>
         public void SetTexture(string name, Texture value)
         {
-            textures[name] = value;
-        }
-
-        /// <summary>The texture set under that name; null when never set.</summary>
-        public Texture GetTexture(string name)
-        {
-            return textures.TryGetValue(name, out Texture value) ? value : null;
         }
     }
 }

@@ -15,8 +15,6 @@ namespace UnityEngine
 
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 
-        public static int Max(int a, int b) => a > b ? a : b;
-
         /// <summary>Rounds half to even, as Unity does.</summary>
         public static float Round(float f) => (float)Math.Round(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);

@@ -4,11 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// A script component. The engine calls its Awake, OnEnable, Start, FixedUpdate, Update,
-    /// LateUpdate, OnDisable, OnDestroy, OnApplicationPause and OnApplicationQuit methods (any
-    /// access level) and runs its coroutines.
-    /// </summary>
+    /// <summary>A script component: the engine calls its message methods (Awake, Update, ...) and runs its coroutines.</summary>
     public class MonoBehaviour : Behaviour
     {
         /// <summary>Awake has run.</summary>

@@ -7,10 +7,8 @@ using System.Reflection;
 namespace UnityEngine
 {
     /// <summary>
-    /// Clones a GameObject tree with all its components. A script (game type) is made new and
-    /// given copies of its serialized fields, as Unity's clone is; a stand-in engine component
-    /// keeps all its fields. Plain data (arrays, Lists, [Serializable] classes) is copied deeply,
-    /// delegates are dropped, and references to objects of the tree point at their clones.
+    /// Clones a GameObject tree: a script gets copies of its serialized fields, an engine
+    /// component all its fields; references into the tree point at the clones.
     /// </summary>
     internal static class ObjectCloner
     {
@@ -18,26 +16,18 @@ namespace UnityEngine
         static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
         static readonly Dictionary<Type, FieldInfo[]> copiedFields = new Dictionary<Type, FieldInfo[]>();
 
-        internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays, bool setPose, Vector3 position, Quaternion rotation)
+        /// <summary>Clones the GameObject (or a component's) under the parent, keeping the local
+        /// position; without a parent the clone sits where the original is.</summary>
+        internal static Object Instantiate(Object original, Transform parent)
         {
-            GameObject root = original as GameObject ?? (original as Component)?.gameObject;
+            GameObject root = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-            if (root == null)
-            {
-                Object asset = (Object)CloneInstance(original, map);
-                asset.name = original.name + "(Clone)";
-                return asset;
-            }
 
             List<GameObject> sources = Engine.Subtree(root);
             List<Component> pairs = new List<Component>();
             foreach (GameObject source in sources)
             {
-                GameObject copy = new GameObject(source.name, false)
-                {
-                    layer = source.layer,
-                    tag = source.tag,
-                };
+                GameObject copy = new GameObject(source.name, false) { layer = source.layer };
                 copy.m_ActiveSelf = source.activeSelf;
                 map[source] = copy;
                 foreach (Component component in source.components)
@@ -93,20 +83,9 @@ namespace UnityEngine
                 rootTransform.m_LocalRotation = rootSource.rotation;
                 rootTransform.m_LocalScale = rootSource.lossyScale;
             }
-            if (parent != null)
+            else
             {
                 rootTransform.Attach(parent);
-                if (worldPositionStays)
-                {
-                    rootTransform.position = rootSource.position;
-                    rootTransform.rotation = rootSource.rotation;
-                    rootTransform.m_LocalScale = Transform.Divide(rootSource.lossyScale, parent.lossyScale);
-                }
-            }
-            if (setPose)
-            {
-                rootTransform.position = position;
-                rootTransform.rotation = rotation;
             }
             if (rootCopy.activeInHierarchy)
             {

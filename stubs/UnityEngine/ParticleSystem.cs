@@ -2,23 +2,18 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// An effect's play state and emission rate. No particles exist and no clock runs: the effect is
-    /// alive from Play until Stop.
+    /// An effect's play state and emission rate. No particles exist and no clock runs: once played,
+    /// the effect stays alive.
     /// </summary>
     public class ParticleSystem : Component
     {
         private MinMaxCurve emissionRate = new MinMaxCurve(10f);
 
-        public bool isPlaying { get; private set; }
+        private bool isPlaying;
 
         public void Play()
         {
             isPlaying = true;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
         }
 
         /// <summary>True while the effect plays.</summary>
@@ -51,12 +46,10 @@ namespace UnityEngine
         /// <summary>A value that may vary between a minimum and a maximum.</summary>
         public struct MinMaxCurve
         {
-            public float constantMin;
             public float constantMax;
 
             public MinMaxCurve(float constant)
             {
-                constantMin = constant;
                 constantMax = constant;
             }
         }

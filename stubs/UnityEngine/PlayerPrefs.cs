@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 namespace UnityEngine
 {
     /// <summary>
-    /// Int, float and string values by key, kept in PlayerPrefs.json in
+    /// Int and float values by key, kept in PlayerPrefs.json in
     /// Application.persistentDataPath: read on Engine.Reset, written on Save and on quit.
     /// </summary>
     public static class PlayerPrefs
@@ -17,7 +17,6 @@ namespace UnityEngine
         {
             public Dictionary<string, int> ints = new Dictionary<string, int>();
             public Dictionary<string, float> floats = new Dictionary<string, float>();
-            public Dictionary<string, string> strings = new Dictionary<string, string>();
         }
 
         static Store store = new Store();
@@ -27,19 +26,16 @@ namespace UnityEngine
             get { return Path.Combine(Application.persistentDataPath, FileName); }
         }
 
-        public static int GetInt(string key, int defaultValue = 0)
+        /// <summary>The value under key; 0 when none is set.</summary>
+        public static int GetInt(string key)
         {
-            return store.ints.TryGetValue(key, out int value) ? value : defaultValue;
+            return store.ints.TryGetValue(key, out int value) ? value : 0;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
+        /// <summary>The value under key; 0 when none is set.</summary>
+        public static float GetFloat(string key)
         {
-            return store.floats.TryGetValue(key, out float value) ? value : defaultValue;
-        }
-
-        public static string GetString(string key, string defaultValue = "")
-        {
-            return store.strings.TryGetValue(key, out string value) ? value : defaultValue;
+            return store.floats.TryGetValue(key, out float value) ? value : 0f;
         }
 
         public static void SetInt(string key, int value)
@@ -54,27 +50,15 @@ namespace UnityEngine
             store.floats[key] = value;
         }
 
-        public static void SetString(string key, string value)
-        {
-            DeleteKey(key);
-            store.strings[key] = value;
-        }
-
         public static bool HasKey(string key)
         {
-            return store.ints.ContainsKey(key) || store.floats.ContainsKey(key) || store.strings.ContainsKey(key);
+            return store.ints.ContainsKey(key) || store.floats.ContainsKey(key);
         }
 
-        public static void DeleteKey(string key)
+        static void DeleteKey(string key)
         {
             store.ints.Remove(key);
             store.floats.Remove(key);
-            store.strings.Remove(key);
-        }
-
-        public static void DeleteAll()
-        {
-            store = new Store();
         }
 
         public static void Save()

@@ -6,7 +6,7 @@ namespace UnityEngine
     {
         private static int level = 2;
 
-        public static string[] names { get; } = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
+        private static readonly string[] names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
 
         public static int GetQualityLevel()
         {
@@ -14,7 +14,7 @@ namespace UnityEngine
         }
 
         /// <summary>Uses the level at that index; an index out of range is clamped to the levels there are.</summary>
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true)
+        public static void SetQualityLevel(int index)
         {
             level = Mathf.Clamp(index, 0, names.Length - 1);
         }

@@ -12,7 +12,7 @@ namespace UnityEngine
         public float z;
         public float w;
 
-        public Quaternion(float x, float y, float z, float w)
+        private Quaternion(float x, float y, float z, float w)
         {
             this.x = x;
             this.y = y;
@@ -44,10 +44,6 @@ namespace UnityEngine
                 }
                 return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
             }
-            set
-            {
-                this = Euler(value);
-            }
         }
 
         private static float Degrees(double radians)
@@ -70,7 +66,7 @@ namespace UnityEngine
         }
 
         /// <summary>Rotation by angle degrees about axis.</summary>
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        private static Quaternion AngleAxis(float angle, Vector3 axis)
         {
             Vector3 n = axis.normalized;
             double half = angle * Math.PI / 360.0;
@@ -78,9 +74,10 @@ namespace UnityEngine
             return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
         }
 
-        /// <summary>Rotation whose forward (Z) is the given direction and whose up is as near the given up as it can be.</summary>
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+        /// <summary>Rotation whose forward (Z) is the given direction and whose up is as near world up as it can be.</summary>
+        public static Quaternion LookRotation(Vector3 forward)
         {
+            Vector3 upwards = Vector3.up;
             Vector3 f = forward.normalized;
             if (f == Vector3.zero)
             {
@@ -94,11 +91,6 @@ namespace UnityEngine
             }
             Vector3 u = Vector3.Cross(f, r);
             return FromAxes(r, u, f);
-        }
-
-        public static Quaternion LookRotation(Vector3 forward)
-        {
-            return LookRotation(forward, Vector3.up);
         }
 
         /// <summary>Quaternion of the rotation matrix whose columns are the three given axes.</summary>
@@ -133,7 +125,7 @@ namespace UnityEngine
 
         #region Operations
 
-        public static float Dot(Quaternion a, Quaternion b)
+        private static float Dot(Quaternion a, Quaternion b)
         {
             return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         }
@@ -162,21 +154,6 @@ namespace UnityEngine
                 a.w + (sign * b.w - a.w) * t));
         }
 
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Quaternion q && x == q.x && y == q.y && z == q.z && w == q.w;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(x, y, z, w);
-        }
-
         #endregion
 
         #region Operators
@@ -198,10 +175,6 @@ namespace UnityEngine
             Vector3 t = 2f * Vector3.Cross(u, point);
             return point + rotation.w * t + Vector3.Cross(u, t);
         }
-
-        /// <summary>Equal when they rotate (almost) alike, as Unity compares.</summary>
-        public static bool operator ==(Quaternion lhs, Quaternion rhs) => Dot(lhs, rhs) > 0.999999f;
-        public static bool operator !=(Quaternion lhs, Quaternion rhs) => !(lhs == rhs);
 
         #endregion
     }

@@ -1,16 +1,12 @@
 // Stand-in for Unity's UnityEngine.RectTransform: a UI element's rectangle in its parent's.
 namespace UnityEngine
 {
-    /// <summary>
-    /// A Transform with a rectangle: anchors in the parent's rect, a pivot and a size delta.
-    /// anchoredPosition is the pivot's offset from the anchor reference point, kept in
-    /// localPosition; rect is the rectangle around the pivot.
-    /// </summary>
+    /// <summary>A Transform with a rectangle set by anchors in the parent's rect, a pivot and a size delta.</summary>
     public sealed class RectTransform : Transform
     {
         public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
+        readonly Vector2 pivot = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta = new Vector2(100f, 100f);
 
         internal RectTransform()

@@ -46,12 +46,6 @@ namespace UnityEngine
                 }
                 return materials[0];
             }
-            set
-            {
-                Material[] current = materials.Length == 0 ? new Material[1] : materials;
-                current[0] = value;
-                materials = current;
-            }
         }
     }
 }

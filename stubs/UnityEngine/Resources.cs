@@ -5,20 +5,11 @@ using System.IO;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Load(name) reads AppContext.BaseDirectory + "Resources/&lt;name&gt;.json" into a new
-    /// ScriptableObject (of the type named like the file, or else of the asked type) with
-    /// JsonUtility.FromJsonOverwrite. An asset is loaded once and then the same object is given.
-    /// </summary>
+    /// <summary>Load(name) reads Resources/&lt;name&gt;.json beside the build into a ScriptableObject, once.</summary>
     public static class Resources
     {
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path, typeof(T)) as T;
-        }
 
         public static Object Load(string path)
         {

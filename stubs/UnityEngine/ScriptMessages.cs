@@ -6,16 +6,13 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Finds a script's message methods by name (any access level, the most-derived declaration)
-    /// once per type, and calls them; an exception is logged, as Unity does, not thrown.
-    /// </summary>
+    /// <summary>Finds a script's message methods by name and calls them; an exception is logged, not thrown.</summary>
     internal static class ScriptMessages
     {
         internal sealed class Set
         {
             public MethodInfo Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable,
-                OnDestroy, OnApplicationPause, OnApplicationQuit;
+                OnDestroy, OnApplicationQuit;
         }
 
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -37,7 +34,6 @@ namespace UnityEngine
                     LateUpdate = Find(type, "LateUpdate"),
                     OnDisable = Find(type, "OnDisable"),
                     OnDestroy = Find(type, "OnDestroy"),
-                    OnApplicationPause = Find(type, "OnApplicationPause", typeof(bool)),
                     OnApplicationQuit = Find(type, "OnApplicationQuit"),
                 };
                 sets[type] = set;
@@ -45,11 +41,11 @@ namespace UnityEngine
             return set;
         }
 
-        static MethodInfo Find(Type type, string name, params Type[] parameters)
+        static MethodInfo Find(Type type, string name)
         {
             for (Type t = type; t != null && t != typeof(Object); t = t.BaseType)
             {
-                MethodInfo method = t.GetMethod(name, Flags, null, parameters, null);
+                MethodInfo method = t.GetMethod(name, Flags, null, Type.EmptyTypes, null);
                 if (method != null)
                 {
                     return method;

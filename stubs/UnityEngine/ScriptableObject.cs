@@ -4,23 +4,11 @@ using System;
 namespace UnityEngine
 {
     /// <summary>
-    /// A data asset. A new one gets Unity's serialized-field defaults, then its Awake and
-    /// OnEnable run.
+    /// A data asset (Resources makes them). A new one gets Unity's serialized-field defaults, then
+    /// its Awake and OnEnable run.
     /// </summary>
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)CreateInstance(typeof(T));
-        }
-
-        public static ScriptableObject CreateInstance(Type type)
-        {
-            ScriptableObject asset = CreateBlank(type);
-            Enable(asset);
-            return asset;
-        }
-
         /// <summary>A new asset with defaults and no messages yet (Resources fills it first).</summary>
         internal static ScriptableObject CreateBlank(Type type)
         {

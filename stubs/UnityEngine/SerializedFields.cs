@@ -6,11 +6,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Unity's serialization rules: instance fields that are public or [SerializeField], not
-    /// [NonSerialized], static, readonly or const, of a serializable type (primitive, enum,
-    /// string, Object, [Serializable] class or struct, Unity struct, or an array / List of one).
-    /// </summary>
+    /// <summary>Unity's serialization rules: public or [SerializeField] instance fields of a serializable type.</summary>
     internal static class SerializedFields
     {
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -56,7 +52,7 @@ namespace UnityEngine
         }
 
         /// <summary>True for a type Unity's serializer writes (element: inside an array or List).</summary>
-        internal static bool IsSerializable(Type type, bool element)
+        static bool IsSerializable(Type type, bool element)
         {
             if (type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom(type))
             {

@@ -1,10 +1,10 @@
-// Stand-in for Unity's UnityEngine.Sprite: a 2D image asset by name and size (no pixels).
+// Stand-in for Unity's UnityEngine.Sprite: a 2D image asset by name (no pixels).
 namespace UnityEngine
 {
-    /// <summary>A 2D image asset by name and size; no pixels are kept.</summary>
+    /// <summary>A 2D image asset by name; no pixels are kept.</summary>
     public class Sprite : Object
     {
-        /// <summary>The image's area in its texture, in pixels (stand-in: settable; zero for a placeholder).</summary>
-        public Rect rect { get; set; }
+        /// <summary>The image's area in its texture, in pixels: empty, as a placeholder holds no image.</summary>
+        public Rect rect { get; }
     }
 }

@@ -1,11 +1,9 @@
-// Stand-in for Unity's UnityEngine.Texture: an image asset by name and size (no pixels).
+// Stand-in for Unity's UnityEngine.Texture: an image asset by name and width (no pixels).
 namespace UnityEngine
 {
-    /// <summary>An image asset by name and size; no pixels are kept.</summary>
+    /// <summary>An image asset by name and width; no pixels are kept.</summary>
     public class Texture : Object
     {
         public int width { get; set; }
-
-        public int height { get; set; }
     }
 }

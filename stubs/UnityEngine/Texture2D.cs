@@ -12,7 +12,6 @@ namespace UnityEngine
         public Texture2D(int width, int height)
         {
             this.width = width;
-            this.height = height;
         }
 
         /// <summary>The format and mip chain change nothing here, as no pixels are kept.</summary>
@@ -21,7 +20,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Takes a PNG or JPG file. A PNG sets the size from its header; a JPG keeps the size.
+        /// Takes a PNG or JPG file. A PNG sets the width from its header; a JPG keeps the width.
         /// Other data is refused (false).
         /// </summary>
         public bool LoadImage(byte[] data)
@@ -35,7 +34,6 @@ namespace UnityEngine
             if (png)
             {
                 width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
-                height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
             }
             encoded = (byte[])data.Clone();
             return true;

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// Local position, rotation and scale relative to the parent; world values are computed
-    /// through the parents (world = parent * local). Iterating a Transform gives its children.
-    /// </summary>
+    /// <summary>Local position, rotation and scale; world values go through the parents. Iterating gives the children.</summary>
     public class Transform : Component, IEnumerable
     {
         internal Vector3 m_LocalPosition = Vector3.zero;
@@ -39,12 +36,6 @@ namespace UnityEngine
             set { m_LocalScale = value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 position
         {
             get { return m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
@@ -60,7 +51,6 @@ namespace UnityEngine
         public Vector3 eulerAngles
         {
             get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         /// <summary>World scale, taken per axis (ignoring rotation) as Unity approximates it.</summary>
@@ -74,17 +64,7 @@ namespace UnityEngine
             get { return rotation * Vector3.forward; }
         }
 
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-        }
-
-        public Vector3 TransformPoint(Vector3 point)
+        Vector3 TransformPoint(Vector3 point)
         {
             Vector3 local = m_LocalPosition + m_LocalRotation * Multiply(m_LocalScale, point);
             return m_Parent == null ? local : m_Parent.TransformPoint(local);
@@ -96,19 +76,9 @@ namespace UnityEngine
             return Divide(Quaternion.Inverse(m_LocalRotation) * (inParent - m_LocalPosition), m_LocalScale);
         }
 
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
-        }
-
         public Vector3 InverseTransformDirection(Vector3 direction)
         {
             return Quaternion.Inverse(rotation) * direction;
-        }
-
-        public void Translate(Vector3 translation)
-        {
-            position = position + TransformDirection(translation);
         }
 
         /// <summary>Rotates by Euler angles about the local axes.</summary>
@@ -117,32 +87,12 @@ namespace UnityEngine
             m_LocalRotation = m_LocalRotation * Quaternion.Euler(eulers);
         }
 
-        public void Rotate(float xAngle, float yAngle, float zAngle)
-        {
-            Rotate(new Vector3(xAngle, yAngle, zAngle));
-        }
-
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position, Vector3.up);
-        }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            LookAt(worldPosition, Vector3.up);
-        }
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            rotation = Quaternion.LookRotation(worldPosition - position, worldUp);
-        }
-
-        internal static Vector3 Multiply(Vector3 a, Vector3 b)
+        static Vector3 Multiply(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         }
 
-        internal static Vector3 Divide(Vector3 a, Vector3 b)
+        static Vector3 Divide(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x / b.x, a.y / b.y, a.z / b.z);
         }
@@ -152,10 +102,9 @@ namespace UnityEngine
         public Transform parent
         {
             get { return m_Parent; }
-            set { SetParent(value, true); }
         }
 
-        public Transform root
+        Transform root
         {
             get
             {
@@ -168,39 +117,7 @@ namespace UnityEngine
             }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
-        /// <summary>The child with that name, or a descendant by a "child/grandchild" path.</summary>
-        public Transform Find(string n)
-        {
-            Transform current = this;
-            foreach (string part in n.Split('/'))
-            {
-                current = current.children.Find(child => child.name == part);
-                if (current == null)
-                {
-                    return null;
-                }
-            }
-            return current;
-        }
-
-        public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
-        }
-
-        /// <summary>Moves under the parent (null: a root of its scene). worldPositionStays keeps
-        /// the world position, rotation and scale; otherwise the local ones are kept. The object
-        /// gets Awake / OnEnable or OnDisable when its active state changes by it.</summary>
+        /// <summary>Moves under the parent (null: a root), keeping the world or else the local pose.</summary>
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             GameObject go = gameObject;
@@ -239,28 +156,13 @@ namespace UnityEngine
             parent?.children.Add(this);
         }
 
-        public int GetSiblingIndex()
-        {
-            return m_Parent == null ? 0 : m_Parent.children.IndexOf(this);
-        }
-
-        public void SetSiblingIndex(int index)
+        public void SetAsLastSibling()
         {
             if (m_Parent != null)
             {
                 m_Parent.children.Remove(this);
-                m_Parent.children.Insert(System.Math.Min(index, m_Parent.children.Count), this);
+                m_Parent.children.Add(this);
             }
-        }
-
-        public void SetAsFirstSibling()
-        {
-            SetSiblingIndex(0);
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
         }
 
         public IEnumerator GetEnumerator()

@@ -6,15 +6,7 @@ namespace UnityEngine
     /// <summary>An exception raised by the engine or logged by scripts.</summary>
     public class UnityException : Exception
     {
-        public UnityException()
-        {
-        }
-
         public UnityException(string message) : base(message)
-        {
-        }
-
-        public UnityException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }

@@ -18,39 +18,14 @@ namespace UnityEngine
 
         public static Vector2 zero => new Vector2(0f, 0f);
 
-        public float sqrMagnitude => x * x + y * y;
-
         /// <summary>Component-wise product.</summary>
         public static Vector2 Scale(Vector2 a, Vector2 b)
         {
             return new Vector2(a.x * b.x, a.y * b.y);
         }
 
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Vector2 v && x == v.x && y == v.y;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(x, y);
-        }
-
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-        public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
-        public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
-
-        /// <summary>Equal when closer than 1e-5, as Unity compares.</summary>
-        public static bool operator ==(Vector2 lhs, Vector2 rhs) => (lhs - rhs).sqrMagnitude < 9.99999944E-11f;
-        public static bool operator !=(Vector2 lhs, Vector2 rhs) => !(lhs == rhs);
 
         /// <summary>Drops z.</summary>
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);

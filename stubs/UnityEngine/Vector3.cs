@@ -23,11 +23,8 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
         public static Vector3 one => new Vector3(1f, 1f, 1f);
         public static Vector3 forward => new Vector3(0f, 0f, 1f);
-        public static Vector3 back => new Vector3(0f, 0f, -1f);
         public static Vector3 up => new Vector3(0f, 1f, 0f);
-        public static Vector3 down => new Vector3(0f, -1f, 0f);
         public static Vector3 right => new Vector3(1f, 0f, 0f);
-        public static Vector3 left => new Vector3(-1f, 0f, 0f);
 
         #endregion
 
@@ -35,7 +32,7 @@ namespace UnityEngine
 
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 
-        public float sqrMagnitude => x * x + y * y + z * z;
+        private float sqrMagnitude => x * x + y * y + z * z;
 
         /// <summary>This vector with length 1, or zero when it is too short to have a direction.</summary>
         public Vector3 normalized => Normalize(this);
@@ -44,15 +41,10 @@ namespace UnityEngine
 
         #region Methods
 
-        public void Normalize()
-        {
-            this = Normalize(this);
-        }
-
-        public static Vector3 Normalize(Vector3 value)
+        private static Vector3 Normalize(Vector3 value)
         {
             float mag = value.magnitude;
-            return mag > 1e-5f ? value / mag : zero;
+            return mag > 1e-5f ? new Vector3(value.x / mag, value.y / mag, value.z / mag) : zero;
         }
 
         public static float Dot(Vector3 lhs, Vector3 rhs)
@@ -111,7 +103,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 
         /// <summary>Equal when closer than 1e-5, as Unity compares.</summary>
         public static bool operator ==(Vector3 lhs, Vector3 rhs) => (lhs - rhs).sqrMagnitude < 9.99999944E-11f;

@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.WWW: a download, here without a network.
 using System;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -11,11 +10,11 @@ namespace UnityEngine
     /// </summary>
     public class WWW : CustomYieldInstruction
     {
+        readonly byte[] bytes;
         Texture2D downloadedTexture;
 
         public WWW(string url)
         {
-            this.url = url;
             bytes = new byte[0];
             if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
             {
@@ -34,27 +33,8 @@ namespace UnityEngine
             }
         }
 
-        public string url { get; }
-
-        public byte[] bytes { get; }
-
         /// <summary>Null when the download succeeded.</summary>
         public string error { get; }
-
-        public bool isDone
-        {
-            get { return true; }
-        }
-
-        public float progress
-        {
-            get { return 1f; }
-        }
-
-        public string text
-        {
-            get { return Encoding.UTF8.GetString(bytes); }
-        }
 
         /// <summary>The downloaded image (a blank texture when nothing was downloaded).</summary>
         public Texture2D texture
@@ -73,9 +53,10 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Done at once.</summary>
         public override bool keepWaiting
         {
-            get { return !isDone; }
+            get { return false; }
         }
     }
 }

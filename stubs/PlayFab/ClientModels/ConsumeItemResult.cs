@@ -1,10 +1,8 @@
-// Stand-in for PlayFab's PlayFab.ClientModels.ConsumeItemResult: the uses left of a consumed item.
+// Stand-in for PlayFab's PlayFab.ClientModels.ConsumeItemResult: the answer to consuming an item.
 namespace PlayFab.ClientModels
 {
-    /// <summary>The uses left of a consumed item.</summary>
+    /// <summary>The answer to consuming an item.</summary>
     public class ConsumeItemResult
     {
-        public string ItemInstanceId;
-        public int RemainingUses;
     }
 }

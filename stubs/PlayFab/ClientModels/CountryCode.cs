@@ -1,12 +1,8 @@
-// Stand-in for PlayFab's PlayFab.ClientModels.CountryCode: ISO country codes of a player's location (a few; the stand-in records no location).
+// Stand-in for PlayFab's PlayFab.ClientModels.CountryCode: ISO country codes of a player's location.
 namespace PlayFab.ClientModels
 {
-    /// <summary>ISO country codes of a player's location (a few; the stand-in records no location).</summary>
+    /// <summary>ISO country codes of a player's location. The stand-in records no location, so it names none.</summary>
     public enum CountryCode
     {
-        IN,
-        US,
-        GB,
-        ES
     }
 }

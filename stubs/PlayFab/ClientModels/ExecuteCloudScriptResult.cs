@@ -6,7 +6,6 @@ namespace PlayFab.ClientModels
     /// <summary>What a cloud script function returned, or its error.</summary>
     public class ExecuteCloudScriptResult
     {
-        public string FunctionName;
         public object FunctionResult;
         /// <summary>Set when the function failed or does not exist.</summary>
         public ScriptExecutionError Error;

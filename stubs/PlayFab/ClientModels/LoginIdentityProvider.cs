@@ -4,7 +4,6 @@ namespace PlayFab.ClientModels
     /// <summary>The platforms an account can be linked to (those used here).</summary>
     public enum LoginIdentityProvider
     {
-        Custom,
         Facebook
     }
 }

@@ -4,7 +4,6 @@ namespace PlayFab.ClientModels
     /// <summary>The signed-in player.</summary>
     public class LoginResult
     {
-        public string PlayFabId;
         /// <summary>True when this login made the account.</summary>
         public bool NewlyCreated;
     }

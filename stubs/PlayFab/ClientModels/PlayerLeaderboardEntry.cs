@@ -7,8 +7,6 @@ namespace PlayFab.ClientModels
         /// <summary>Place, from 0.</summary>
         public int Position;
         public int StatValue;
-        public string PlayFabId;
-        public string DisplayName;
         public PlayerProfileModel Profile;
     }
 }

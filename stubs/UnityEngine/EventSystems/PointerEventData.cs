@@ -2,9 +2,9 @@
 namespace UnityEngine.EventSystems
 {
     /// <summary>A pointer (finger or mouse) event: where the pointer is and where it went down, in screen pixels.</summary>
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
+        public PointerEventData(EventSystem eventSystem)
         {
         }
 

@@ -4,6 +4,6 @@ namespace UnityEngine.EventSystems
     /// <summary>One UI element found under a pointer.</summary>
     public struct RaycastResult
     {
-        public GameObject gameObject { get; set; }
+        public GameObject gameObject { get; }
     }
 }

@@ -15,12 +15,6 @@ namespace UnityEngine.Events
             calls += call;
         }
 
-        /// <summary>Removes every registration of that callback.</summary>
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            calls = (UnityAction<T0>)Delegate.RemoveAll(calls, call);
-        }
-
         public void RemoveAllListeners()
         {
             calls = null;

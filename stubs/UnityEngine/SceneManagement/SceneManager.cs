@@ -5,28 +5,24 @@ using System.Collections.Generic;
 namespace UnityEngine.SceneManagement
 {
     /// <summary>
-    /// The host registers a builder per build index (RegisterScene, stand-in member); loading a
-    /// scene runs its builder, and the objects made meanwhile belong to that scene. Their scripts
-    /// wake (Awake / OnEnable) when the builder returns, as Unity wakes a loaded scene.
-    /// LoadSceneAsync holds at progress 0.9 until allowSceneActivation, then the next frame builds
-    /// the scene. Unloading destroys the scene's objects at once.
+    /// Loading a scene runs the builder the host registered for it; the objects made meanwhile
+    /// belong to it and wake when it returns. Unloading destroys them at once.
     /// </summary>
     public static class SceneManager
     {
         /// <summary>Scene index of objects made when no scene is loaded.</summary>
-        internal const int NoSceneIndex = -1;
-        internal const int DontDestroyOnLoadIndex = -2;
+        const int NoSceneIndex = -1;
 
-        static readonly Dictionary<int, (string name, Action build)> registered = new Dictionary<int, (string, Action)>();
+        static readonly Dictionary<int, Action> registered = new Dictionary<int, Action>();
         static readonly List<int> loaded = new List<int>();
         static readonly List<AsyncOperation> pending = new List<AsyncOperation>();
         static int activeIndex = NoSceneIndex;
         static int buildingIndex = NoSceneIndex;
 
         /// <summary>Stand-in member: the builder makes the scene's objects.</summary>
-        public static void RegisterScene(int buildIndex, string name, Action build)
+        public static void RegisterScene(int buildIndex, Action build)
         {
-            registered[buildIndex] = (name, build);
+            registered[buildIndex] = build;
         }
 
         /// <summary>The scene a new root object joins: the one being built, else the active one.</summary>
@@ -35,30 +31,15 @@ namespace UnityEngine.SceneManagement
             get { return buildingIndex != NoSceneIndex ? buildingIndex : activeIndex; }
         }
 
-        internal static string NameOf(int buildIndex)
-        {
-            return registered.TryGetValue(buildIndex, out var scene) ? scene.name : null;
-        }
-
         internal static bool IsLoaded(int buildIndex)
         {
             return loaded.Contains(buildIndex);
         }
 
+        /// <summary>Builds the scene at once, unloading the other scenes, and makes it active.</summary>
         public static void LoadScene(int sceneBuildIndex)
         {
-            LoadScene(sceneBuildIndex, LoadSceneMode.Single);
-        }
-
-        /// <summary>Builds the scene at once; Single unloads the other scenes and makes it active.</summary>
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode)
-        {
-            Build(sceneBuildIndex, mode);
-        }
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
-        {
-            return LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
+            Build(sceneBuildIndex, LoadSceneMode.Single);
         }
 
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
@@ -77,11 +58,6 @@ namespace UnityEngine.SceneManagement
                 Unload(sceneBuildIndex);
             }
             return new AsyncOperation { sceneIndex = sceneBuildIndex, isDone = true };
-        }
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
-        {
-            return UnloadSceneAsync(scene.buildIndex);
         }
 
         /// <summary>The scene if it is loaded, else an invalid one.</summary>
@@ -128,7 +104,7 @@ namespace UnityEngine.SceneManagement
 
         static void Build(int buildIndex, LoadSceneMode mode)
         {
-            if (!registered.TryGetValue(buildIndex, out var scene))
+            if (!registered.TryGetValue(buildIndex, out Action build))
             {
                 throw new ArgumentException("Scene with build index " + buildIndex + " couldn't be loaded: no builder is registered for it.");
             }
@@ -146,7 +122,7 @@ namespace UnityEngine.SceneManagement
             Engine.BeginDefer();
             try
             {
-                scene.build();
+                build();
             }
             finally
             {

@@ -8,7 +8,7 @@ namespace UnityEngine.UI
     public class Button : Selectable, IPointerClickHandler
     {
         /// <summary>The callbacks a click calls.</summary>
-        public UnityEvent onClick { get; set; } = new UnityEvent();
+        public UnityEvent onClick { get; } = new UnityEvent();
 
         /// <summary>A click: raises onClick unless the button is inactive, disabled or not interactable.</summary>
         public void OnPointerClick(PointerEventData eventData)

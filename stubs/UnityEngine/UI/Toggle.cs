@@ -9,7 +9,7 @@ namespace UnityEngine.UI
         private bool on = true;
 
         /// <summary>The callbacks a change of isOn calls with the new value.</summary>
-        public UnityEvent<bool> onValueChanged { get; set; } = new UnityEvent<bool>();
+        public UnityEvent<bool> onValueChanged { get; } = new UnityEvent<bool>();
 
         public bool isOn
         {
