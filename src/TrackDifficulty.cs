@@ -3,4 +3,7 @@
 /// </summary>
 public enum TrackDifficulty
 {
+    Easy,
+    Medium,
+    Hard
 }

@@ -1,13 +1,24 @@
 // Stand-in for Unity's UnityEngine.SystemInfo: facts about the device.
+using System;
+using System.IO;
+
 namespace UnityEngine
 {
-    /// <summary>The stand-in device.</summary>
+    /// <summary>The stand-in device, whose data folder is persistentDataPath.</summary>
     public static class SystemInfo
     {
-        /// <summary>This stand-in device's fixed id.</summary>
+        /// <summary>Made once per device and kept in its data folder.</summary>
         public static string deviceUniqueIdentifier
         {
-            get { return "5f2b6c1e0a9d4e7b8c3a1f6d2e9b0c47"; }
+            get
+            {
+                string path = Path.Combine(Application.persistentDataPath, "device-id");
+                if (!File.Exists(path))
+                {
+                    File.WriteAllText(path, Guid.NewGuid().ToString("N"));
+                }
+                return File.ReadAllText(path);
+            }
         }
     }
 }
