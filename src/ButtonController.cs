@@ -18,12 +18,4 @@ public class ButtonController : MonoBehaviour, IPointerDownHandler, IPointerUpHa
     {
         inputValue = 0f;
     }
-
-    /// <summary>
-    /// A button hidden while held would otherwise keep its input on.
-    /// </summary>
-    private void OnDisable()
-    {
-        inputValue = 0f;
-    }
 }

@@ -395,7 +395,7 @@ public class GameController : StateMachine
     }
 
     /// <summary>
-    /// There is no multiplayer server here, so this plays the multiplayer time trial alone.
+    /// A multiplayer track starts MultiplayerTimeTrialState, the player's time trial on it.
     /// </summary>
     public void ToMultiplayerInitState()
     {

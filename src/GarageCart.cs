@@ -34,8 +34,8 @@ public class GarageCart
 
     /// <summary>
     /// A changed part costs that part, a changed colour the catalog customization of its id, a
-    /// changed kit that kit and any other changed stat its setup. The battery is a charge, not a
-    /// purchase, and is left out.
+    /// changed kit that kit and any other changed stat its setup. An empty part costs nothing. The
+    /// battery is a charge, not a purchase, and is left out.
     /// </summary>
     public int TotalPrice
     {
@@ -47,9 +47,9 @@ public class GarageCart
                     VehicleCustomization initial = initialVehicleData.customizations.GetCustomizationByID(customization.id);
                     return initial.value != customization.value || initial.isActive != customization.isActive;
                 })
-                .Sum(customization => (customization.type == VehicleCustomizationType.Part.ToString() ?
-                    catalog.parts.First(part => part.id == customization.value) :
-                    catalog.GetCatalogCustomizationByID(customization.id)).price.value);
+                .Sum(customization => customization.type != VehicleCustomizationType.Part.ToString() ?
+                    catalog.GetCatalogCustomizationByID(customization.id).price.value :
+                    customization.value == "" ? 0 : catalog.parts.First(part => part.id == customization.value).price.value);
 
             int statsPrice = currentVehicleData.stats.stats
                 .Where(stat =>

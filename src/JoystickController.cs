@@ -18,16 +18,6 @@ public class JoystickController : BaseMonoBehaviour, IPointerDownHandler, IDragH
 
     public float yAxis { get; private set; }
 
-    /// <summary>
-    /// A joystick hidden while held would otherwise keep its input on.
-    /// </summary>
-    public override void Hide()
-    {
-        base.Hide();
-
-        SetAxes(Vector2.zero);
-    }
-
     public void OnPointerDown(PointerEventData eventData)
     {
         SetAxes(eventData.position - eventData.pressPosition);

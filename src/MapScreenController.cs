@@ -79,9 +79,6 @@ public class MapScreenController : BaseMonoBehaviour
     {
         base.Show();
 
-        // A player who already rated the game is not asked again.
-        rateUsButton.gameObject.SetActive(!player.data.userData.hasRatedUs);
-
         ShowMoreGamesPanel(moreGamesPanelData.titlesData);
     }
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using RSG;
 
-
 public static class PlayerDataUpdateSystem {
 
     /// <summary>

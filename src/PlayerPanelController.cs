@@ -114,7 +114,6 @@ public class PlayerPanelController : DataBindingMonoBehaviour
 			InitPlayer(player);
 		}
 
-		userAvatarImageController.Show(player.user);
 		displayNamePanelController.Show(player.user.DisplayName.ToUpper());
 		// Two decimals, e.g. DistanceToKMs giving 12.345 shows "12.35 KMs".
 		totalDistancePanelController.Show(MagnitudeUtility.DistanceToKMs(player.statistics.TotalDistance.value).ToString("0.00") + " KMs");
@@ -124,6 +123,9 @@ public class PlayerPanelController : DataBindingMonoBehaviour
 		coinsPanelController.Show(player.currencies.coins);
 		
 		Show(state);
+
+		// The avatar follows the panel, since its download needs the panel active.
+		userAvatarImageController.Show(player.user);
 	}
 
 	/// <summary>

@@ -24,16 +24,6 @@ public class SteeringWheelController : BaseMonoBehaviour, IPointerDownHandler, I
 
     public float value { get; private set; }
 
-    /// <summary>
-    /// A wheel hidden while held would otherwise keep its input on.
-    /// </summary>
-    public override void Hide()
-    {
-        base.Hide();
-
-        SetValue(0f);
-    }
-
     public void OnPointerDown(PointerEventData eventData)
     {
         SetValue(0f);

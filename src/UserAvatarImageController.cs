@@ -22,7 +22,7 @@ public class UserAvatarImageController : BaseMonoBehaviour
             // Downloads only when no texture is cached and the object is active, since coroutines
             // need an active object. A changed URL does not trigger a reload once a texture is
             // cached.
-            if (avatarTexture == null && IsActive)
+            if (avatarTexture == null && gameObject.activeInHierarchy)
             {
                 StartCoroutine(ShowPlayerAvatarRoutine(user.AvatarURL));
             }

@@ -225,14 +225,24 @@ public class GarageTests : GameTest
         Assert.Contains("\"Rim02\"", ServerData("VehiclesCustomizationsData"));
         Assert.Contains("#0000FF", ServerData("VehiclesCustomizationsData"));
 
-        // Too dear: nothing is charged, and the notification leads to the IAPs shop.
+        // A fitted vinyl is cleared for nothing: an empty part costs nothing.
         Back(Part);
+        OpenPart(PartID.Vinyl, false);
+        PickPart(0);
+        Apply();
+        Click(Part, "clearButton");
+        Assert.Equal(0, Cart.TotalPrice);
+        Apply();
+        Assert.Equal("", Value(Saved, VehicleCustomizationID.Vinyl));
+        Assert.Equal(coins - 280, ServerBalance("CO"));
+
+        // Too dear: nothing is charged, and the notification leads to the IAPs shop.
         Back(Parts);
         Click(Selection, "upgradesButton");
         Click(Get<List<GarageKitPanelController>>(Upgrades, "kitPanelControllers")[0], "selectButton");
         Apply();
-        Assert.Equal(coins - 200, Coins);
-        Assert.Equal(coins - 200, ServerBalance("CO"));
+        Assert.Equal(coins - 280, Coins);
+        Assert.Equal(coins - 280, ServerBalance("CO"));
         Assert.Equal(VehicleKitID.ElectricKit, Saved.stats.KitID);
         AcceptNotification();
         RunUntilState("IAPsState");
@@ -350,6 +360,7 @@ public class GarageTests : GameTest
         // Short of coins, or not licensed: nothing is bought.
         SetCoins(1000);
         Click(Get<RCShopVehiclePanelController>(shop, "vehiclePanelController"), "buyButton");
+        Assert.False(View.loaderController.IsActive);
         Click(View.playerPanelController, "returnButton");
         Assert.True(shop.IsVehicleSelectionPanelActive);
         SetCoins(5000);

@@ -302,12 +302,24 @@ public class MapTests : GameTest
         Engine.Run(1);
         Assert.Equal(coins + 100, Game.player.currencies.coins.value);
         Assert.Equal(coins + 100, ServerBalance("CO"));
+        Assert.Equal("FREE COINS", Get<Text>(View.notificationsPanelController, "title").text);
     }
 
     [Fact]
-    public void RateUsYesOpensTheStoreAndNoAsksWhyThenMail()
+    public void RateUsRemindsAtTheTitleThenYesOpensTheStoreAndNoAsksWhyThenMail()
     {
         BootWithCar();
+        // The title reminds once at the publisher's initial session; the reminder is saved.
+        int initial = Game.publisherData.rateUsPanelData.initialSession;
+        for (int session = 2; session <= initial + 1; session++)
+        {
+            Engine.Quit();
+            Boot();
+            Assert.Equal(session == initial, View.rateUsPanelController.IsActive);
+        }
+        Assert.Equal(initial, Game.player.data.userData.lastRateUsReminderTotalSessions);
+        Click(View.titleScreenController, "playButton");
+        RunUntilState("MapPlayState");
         Pause();
         var rateUs = View.rateUsPanelController;
         Click(MapScreen, "rateUsButton");
@@ -323,14 +335,6 @@ public class MapTests : GameTest
         Assert.Equal(Game.publisherData.storeURL, Application.lastOpenedURL);
         Assert.True(Game.player.data.userData.hasRatedUs);
         Assert.False(rateUs.IsActive);
-
-        // Saved: the next session does not ask again.
-        Engine.Quit();
-        Boot();
-        Click(View.titleScreenController, "playButton");
-        RunUntilState("MapPlayState");
-        Pause();
-        Assert.False(Get<Button>(MapScreen, "rateUsButton").gameObject.activeSelf);
     }
 
     [Fact]

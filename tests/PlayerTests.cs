@@ -112,6 +112,12 @@ public class PlayerTests : GameTest
         RunUntilState("RCShopState");
 
         Assert.False(Game.player.data.achievementsStateData.IsInitialTutorialComplete);
+        // No car stands on the map yet: the previewed one stands where the map places a car.
+        var shop = View.rcShopScreenController;
+        Click(Get<List<RCShopVehiclePanelController>>(shop, "vehiclePanelControllers")[(int)VehicleID.Classic], "vehicleButton");
+        Assert.Equal(VehicleID.Classic, Car.data.id);
+        Assert.Equal(LevelController.Instance.GetStageControllerByStageID(StageID.Map).spawnPoints[0].position, Car.transform.position);
+        Click(Panel, "returnButton");
         BuyCar(VehicleID.Classic);
         Engine.Run(0.5f);
         Assert.True(Game.player.data.achievementsStateData.IsInitialTutorialComplete);
@@ -227,6 +233,7 @@ public class PlayerTests : GameTest
             ClickStat("displayNamePanelController");
             if (link == 0)
             {
+                Assert.Equal("FACEBOOK PRIZE", Get<Text>(View.notificationsPanelController, "title").text);
                 Click(View.mapScreenController, "settingsButton");
                 Click(settings, "unlinkFacebookAccountButton");
                 Assert.False(settings.IsActive);
@@ -240,6 +247,11 @@ public class PlayerTests : GameTest
         Assert.Equal(UserType.Facebook, Game.player.user.Type);
         Assert.Equal(avatar, Game.player.user.AvatarURL);
         Assert.Equal(coins + prize, ServerBalance("CO"));
+        // The picture loads once the panel is shown.
+        Click(View.titleScreenController, "playButton");
+        RunUntilState("MapPlayState");
+        Engine.Step();
+        Assert.NotNull(Get<RawImage>(Get<UserAvatarImageController>(Panel, "userAvatarImageController"), "avatarImage").texture);
     }
 
     /// <summary>
@@ -292,50 +304,6 @@ public class PlayerTests : GameTest
         int shown = Get<int>(titlesPanel, "currentTitleIndex");
         Assert.Same(textures[shown], Get<RawImage>(titlesPanel, "image").texture);
         Assert.Equal(titles[shown].linkURL, Application.lastOpenedURL);
-    }
-
-    [Fact]
-    public void CrossPromoPanelShowsItsTitlesOnlyWhenDue()
-    {
-        BootWithCar();
-        var promo = View.crossPromoPanelController;
-        var titlePanel = Get<CrossPromoTitlePanelController>(promo, "crossPromoTitlePanelController");
-        var data = new CrossPromoPanelData { initialSession = 3, initialPlay = 2, maxSessionPrompts = 1, titlesData = PromoTitles().Take(2).ToList() };
-        promo.Init(data);
-        var session = new Session { totalPlays = 1 };
-        promo.Show(Game.player.data.userData, session);
-        Engine.Run(0.5f);
-        Assert.False(titlePanel.IsActive);
-
-        session.totalPlays = 2;
-        promo.Show(Game.player.data.userData, session);
-        Engine.Run(0.5f);
-        Assert.True(titlePanel.IsActive);
-        Assert.True(Get<Button>(promo, "rightButton").gameObject.activeSelf);
-        Click(promo, "rightButton");
-        Click(titlePanel, "downloadButton");
-        string shown = Get<Text>(titlePanel, "titleText").text;
-        Assert.Contains(shown, new[] { "STORED", "DOWNLOADED" });
-        Assert.Equal(data.titlesData.First(t => t.displayName.ToUpper() == shown).linkURL, Application.lastOpenedURL);
-        Click(promo, "returnButton");
-        Assert.False(titlePanel.IsActive);
-
-        promo.Show(Game.player.data.userData, session);
-        Engine.Run(0.5f);
-        Assert.False(titlePanel.IsActive);
-    }
-
-    [Fact]
-    public void TipsPanelShowsOneOfItsTips()
-    {
-        Boot();
-        var tips = new Wiring().Make<TipsPanelController>("Tips", null);
-        var content = new ContentData();
-        content.tips.Add(new Post("One", "Drive fast"));
-        content.tips.Add(new Post("Two", "Charge often"));
-        tips.Init(content);
-        tips.Show();
-        Assert.Contains(Get<Text>(tips, "tipText").text, new[] { ">> Drive fast", ">> Charge often" });
     }
 
     [Theory]

@@ -174,7 +174,8 @@ public class RaceTests : GameTest
         // Back to setup, the other track: the scene is not built again.
         Pause("levelSetupButton");
         RunUntilState("LevelSetupState");
-        Game.player.currencies.xp.value = DataSystem.Instance.GetLicenseDataByID(LicenseID.Amateur).xp;
+        CurrencyService.IncreaseCurrency(CurrencyCode.XP, DataSystem.Instance.GetLicenseDataByID(LicenseID.Amateur).xp)
+            .Then(xp => Game.player.currencies.xp.value = xp.value);
         Click(TrackPanels[1], "selectButton");
         PlayFromSetup("TimeTrialPlayState");
         Assert.Same(stage, Stage);
@@ -272,9 +273,13 @@ public class RaceTests : GameTest
         Assert.Equal(waypoints[1].position, rivals[0].navMeshAgent.destination);
         Assert.Equal(waypoints[0].position, rivals[1].navMeshAgent.destination);
 
-        // Rivals off for the next run: none is left on the track.
-        Pause("levelSetupButton");
-        RunUntilState("LevelSetupState");
+        // Back on the map, none is left out.
+        Pause("exitButton");
+        RunUntilState("MapPlayState");
+        Assert.Empty(Rivals);
+
+        // Rivals off for the next run: none is put on the track.
+        ToSetup(MapSpotID.RacingTrack);
         Assert.True(RivalToggles[1].isOn);
         RivalToggles[0].isOn = true;
         PlayFromSetup("TimeTrialPlayState");

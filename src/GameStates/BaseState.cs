@@ -150,7 +150,7 @@ namespace GameStates
             {
                 AdSystem.Instance.ShowRewardedVideo(() =>
                 {
-                    PrizeUnlockSystem.Apply(game.player, prize).Catch(ex =>
+                    PrizeUnlockSystem.Apply(game.player, prize).Then(() => notificationsPanelController.Show(prize)).Catch(ex =>
                     {
                         Debug.LogException(new UnityException(ex.Message));
                     });
@@ -280,7 +280,9 @@ namespace GameStates
 
                         if (FacebookAccountLinkPrizeSystem.CanApply(game.player.data))
                         {
-                            FacebookAccountLinkPrizeSystem.Apply(game.player, game.catalog.GetPrizeByID(Config.Instance.facebookAccountLinkPrizeID));
+                            CatalogBundle prize = game.catalog.GetPrizeByID(Config.Instance.facebookAccountLinkPrizeID);
+                            FacebookAccountLinkPrizeSystem.Apply(game.player, prize);
+                            notificationsPanelController.Show(prize);
                         }
                     })
                     .Catch(ex =>

@@ -20,6 +20,9 @@ namespace GameStates
             game.level.modeID = ModeID.Map;
             game.level.play.Init();
 
+            // Rivals shown for a race are put away when the game comes back to the map.
+            levelController.aiRivalsController.Hide();
+
             // Build index 1 is the map scene; it is made active before its stage controller is
             // shown.
             SceneManager.SetActiveScene(SceneManager.GetSceneByBuildIndex(1));

@@ -182,6 +182,15 @@ namespace GameStates
 				game.player.data.userData.hasAcceptedPrivacy = true;
 			}
 
+			// A due rate-us reminder is prompted at the title and recorded, so the next one counts
+			// from this session and date.
+			if (rateUsPanelController.ShouldShow(game.player.data.userData))
+			{
+				rateUsPanelController.SetEventPrompt();
+				game.player.data.userData.LastRateUsReminderDate = DateTime.Now;
+				game.player.data.userData.lastRateUsReminderTotalSessions = game.player.data.userData.totalSessions;
+			}
+
 			state++;
 		}
 		

@@ -50,8 +50,9 @@ namespace GameStates
         public void OnVehicleButtonClickEvent(int index)
         {
             // The pose is read before the current vehicle is hidden, so the newly picked vehicle
-            // stands where the old one stood.
-            Pose vehiclePose = new Pose(levelController.vehiclesController.currentVehicleController.transform.position, levelController.vehiclesController.currentVehicleController.transform.rotation.eulerAngles);
+            // stands where the old one stood, or where the map places a car when none stands yet.
+            Transform poseTransform = currentVehicleController != null ? currentVehicleController.transform : currentStageController.spawnPoints[0];
+            Pose vehiclePose = new Pose(poseTransform.position, poseTransform.rotation.eulerAngles);
 
             levelController.vehiclesController.Hide();
 
@@ -137,6 +138,7 @@ namespace GameStates
             else
             {
                 rcShopScreenController.Show(game.catalog, game.player);
+                loaderController.Hide();
             }
         }
 

@@ -141,7 +141,8 @@ namespace GameStates
 
         private void HideTutorialSceneScreens()
         {
-            // Both screens are hidden, whichever one was shown.
+            // The garage and shop screens are hidden, whichever one was shown, and the player panel
+            // with them.
             garageScreenController.Hide();
             rcShopScreenController.Hide();
             playerPanelController.Hide();

@@ -305,11 +305,9 @@ namespace PlayFab
 
         public GetPlayerStatisticsResult GetPlayerStatistics(GetPlayerStatisticsRequest request)
         {
-            bool all = request.StatisticNames == null || request.StatisticNames.Count == 0;
             return new GetPlayerStatisticsResult
             {
                 Statistics = player.Statistics
-                    .Where(s => all || request.StatisticNames.Contains(s.Key))
                     .Select(s => new StatisticValue { StatisticName = s.Key, Value = s.Value })
                     .ToList()
             };

@@ -25,7 +25,8 @@ namespace UnityEngine
 
         #region Loop
         /// <summary>Destroys every object and asset, clears the scenes (builders stay), sets time
-        /// to 0, and points Application.persistentDataPath and PlayerPrefs at the folder.</summary>
+        /// to 0, clears a purchase paid ahead, and points Application.persistentDataPath and
+        /// PlayerPrefs at the folder.</summary>
         public static void Reset(string persistentDataPath)
         {
             foreach (GameObject go in gameObjects.ToArray())
@@ -48,6 +49,7 @@ namespace UnityEngine
             Directory.CreateDirectory(persistentDataPath);
             Application.persistentDataPath = persistentDataPath;
             Application.lastOpenedURL = null;
+            Purchasing.StandInBilling.isNextPurchasePaid = false;
             PlayerPrefs.Load();
         }
 
