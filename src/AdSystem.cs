@@ -16,6 +16,7 @@ public class AdSystem : MonoBehaviourSingleton<AdSystem>
 	InterstitialAd interstitialAd;
     Action onInterstitialAdLoaded;
     int interstitialAdReloadAttempCount;
+    Coroutine interstitialReloadRoutine;
 
 	RewardBasedVideoAd rewardBasedVideoAd;
     Action onRewardBasedVideoAdLoaded;
@@ -75,7 +76,9 @@ public class AdSystem : MonoBehaviourSingleton<AdSystem>
         }
         else
         {
-            StopCoroutine(WaitForInterstitialReloadRoutine());
+            if (interstitialReloadRoutine != null)
+                StopCoroutine(interstitialReloadRoutine);
+            interstitialAdReloadAttempCount = 0;
             LoadInterstitialAd();
             onInterstitialAdLoaded = ShowInterstitialVideo;
         }        
@@ -166,13 +169,13 @@ public class AdSystem : MonoBehaviourSingleton<AdSystem>
 	{
 		Debug.LogWarning(args.ToString());
 		Debug.LogWarning("OnInstertitialAdFailedToLoad");
-		StartCoroutine(WaitForInterstitialReloadRoutine());
+		interstitialReloadRoutine = StartCoroutine(WaitForInterstitialReloadRoutine());
 	}
 
     void OnInterstitialAdClosed(object sender, EventArgs args)
     {
         Debug.LogWarning(args.ToString());
-        StartCoroutine(WaitForInterstitialReloadRoutine());
+        interstitialReloadRoutine = StartCoroutine(WaitForInterstitialReloadRoutine());
     }
 
     IEnumerator WaitForInterstitialReloadRoutine()

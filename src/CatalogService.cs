@@ -51,7 +51,14 @@ public static class CatalogService
 
       if (item != null)
       {
-        promise.Resolve(CatalogItemFromPlayFabCatalogItem(item));
+        try
+        {
+          promise.Resolve(CatalogItemFromPlayFabCatalogItem(item));
+        }
+        catch (System.Exception ex)
+        {
+          promise.Reject(ex);
+        }
       }
       else
       {

@@ -69,11 +69,18 @@ public static class CloudScriptService
     }
 
     PlayFabClientAPI.ExecuteCloudScript(request,
-      (_) =>
+      (result) =>
       {
         try
         {
-          promise.Resolve();
+          if (result.Error != null)
+          {
+            promise.Reject(new System.Exception(result.Error.Message));
+          }
+          else
+          {
+            promise.Resolve();
+          }
         }
         catch (System.Exception ex)
         {

@@ -8,11 +8,13 @@ public static class CollectableBoxUnlockingSystem
         Promise promise = new Promise();
 
         CatalogBundle prize = catalog.GetPrizeByID(collectableBoxData.PrizeID);
+        int count = prize.bundledCurrencies.Count;
         prize.bundledCurrencies.ForEach(c =>
         {
 
             player.currencies.IncreaseCurrency(c);
             CurrencyService.IncreaseCurrency(c.code, c.value)
+                           .Then(currency => { if (--count == 0) promise.Resolve(); })
                            .Catch(promise.Reject);
         });
 

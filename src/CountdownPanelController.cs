@@ -12,8 +12,8 @@ public class CountdownPanelController : BaseMonoBehaviour
     private Text countdownText;
 
     /// <summary>
-    /// The list is indexed by count - 1. Count 3 shows "3", count 2 shows "2", and count 1 shows
-    /// "Go!".
+    /// The list is indexed by count - 1. Count 4 shows "3", count 3 shows "2", count 2 shows "1",
+    /// and count 1 shows "Go!".
     /// </summary>
     private List<string> countdownTexts = new List<string>{"Go!", "1", "2", "3"};
 

@@ -164,7 +164,11 @@ public class CrossPromoPanelController : BaseMonoBehaviour
 
         // Filling the slot is what releases the wait in ShowCrossPromoTitlePanelRoutine.
         titleTextures[crossPromoPanelData.titlesData.IndexOf(titleData)] = www.texture;
-        ResourcesSystem.Instance.SetPromoTitleTexture(titleData.id, www.texture);
+        // Only successful downloads are stored locally.
+        if (www.error == null)
+        {
+            ResourcesSystem.Instance.SetPromoTitleTexture(titleData.id, www.texture);
+        }
     }
 
     private bool ShouldShow(PlayerUserData playerUserData, int sessionTotalPlays)

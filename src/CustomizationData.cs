@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -63,7 +64,7 @@ public class CustomizationData
             if (temporalPlayerVehicleCustomizationDataField != null)
             {
                 // A stat value that is not a valid number throws here.
-                stat.value = float.Parse(temporalPlayerVehicleCustomizationDataField.value);
+                stat.value = float.Parse(temporalPlayerVehicleCustomizationDataField.value, CultureInfo.InvariantCulture);
             }
         });
     }

@@ -50,6 +50,8 @@ public class NotificationsPanelController : BaseMonoBehaviour, IEndDragHandler, 
 		// a later notification.
 		onAccept = notification.onAccept;
 		
+		// A notification still showing gives up its hide timer to the new one.
+		StopAllCoroutines();
 		StartCoroutine(HideRoutine());
 	}
 

@@ -18,6 +18,7 @@ public static class PlayerVehiclesCustomizationDataUpdateSystem
             .Catch((Exception ex) =>
             {
                 UnityEngine.Debug.LogException(new UnityEngine.UnityException(ex.Message));
+                promise.Reject(ex);
             });
 
         return promise;

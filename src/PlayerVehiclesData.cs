@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 /// <summary>
@@ -27,7 +28,7 @@ public class PlayerVehiclesData
 
         statsData.fields = customizationData.vehiclesData.Select(vehicleData => new PlayerVehicleCustomizationData(vehicleData.vehicleID)
         {
-            fields = vehicleData.stats.stats.Select(stat => new PlayerVehicleCustomizationDataField(stat.id, stat.value.ToString())).ToList()
+            fields = vehicleData.stats.stats.Select(stat => new PlayerVehicleCustomizationDataField(stat.id, stat.value.ToString(CultureInfo.InvariantCulture))).ToList()
         }).ToList();
     }
 }

@@ -96,41 +96,48 @@ public class PopUpController : BaseMonoBehaviour
         onAcceptButtonClick = notification.onAccept;
         onCloseButtonClick = notification.onClose;
         onCancelButtonClick = notification.onCancel;
+        currentNotification = notification;
     }
 
     private void OnCloseButtonClick()
     {
-        // State is cleared before the callback runs, so a callback that opens a new notification
-        // is not wiped. Hide still runs afterwards and will close that new notification.
+        // State is cleared and the pop-up hidden before the callback runs, so a callback that
+        // opens a new notification keeps it.
         currentNotification = null;
 
-        if (onCloseButtonClick != null)
-            onCloseButtonClick();
+        Action onClose = onCloseButtonClick;
         onCloseButtonClick = null;
 
         Hide();
+
+        if (onClose != null)
+            onClose();
     }
 
     private void OnAcceptButtonClick()
     {
         currentNotification = null;
 
-        if (onAcceptButtonClick != null)
-            onAcceptButtonClick();
+        Action onAccept = onAcceptButtonClick;
         onAcceptButtonClick = null;
 
         Hide();
+
+        if (onAccept != null)
+            onAccept();
     }
 
     private void OnCancelButtonClick()
     {
         currentNotification = null;
 
-        if (onCancelButtonClick != null)
-            onCancelButtonClick();
+        Action onCancel = onCancelButtonClick;
         onCancelButtonClick = null;
 
         Hide();
+
+        if (onCancel != null)
+            onCancel();
     }
     #endregion
 }

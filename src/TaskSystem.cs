@@ -7,11 +7,12 @@ public class TaskSystem : MonoBehaviourSingleton<TaskSystem>
 {
 	public List<Task> tasks = new List<Task>();
 	
-	void OnApplicationPause()
+	void OnApplicationPause(bool pauseStatus)
 	{
 		// Snapshot the matching tasks with ToList so an action that calls Run, which adds to
-		// tasks, does not change the list being enumerated. On pause this runs the
-		// OnApplicationQuit tasks, the same set as on quit.
+		// tasks, does not change the list being enumerated. On pause (not on resume) this runs
+		// the OnApplicationQuit tasks, the same set as on quit.
+		if (!pauseStatus) return;
 		tasks
 			.Where(task => task.type == TaskType.OnApplicationQuit)
 			.ToList()

@@ -27,7 +27,9 @@ public class TipsPanelController : BaseMonoBehaviour
 
     public override void Show()
     {
-        tipText.text = TIP_MARK + contentData.tips[GetRandomTipIndex()].content;
+        int index = GetRandomTipIndex();
+        shownTips.Add(contentData.tips[index].id);
+        tipText.text = TIP_MARK + contentData.tips[index].content;
     }
 
     private int GetRandomTipIndex()
@@ -42,7 +44,7 @@ public class TipsPanelController : BaseMonoBehaviour
         int index = Random.Range(0, contentData.tips.Count);
         while(shownTips.Contains(contentData.tips[index].id))
         {
-            ++index;
+            index = (index + 1) % contentData.tips.Count;
         }
 
         return index;

@@ -15,10 +15,12 @@ public static class TrackCompleteSystem
         TrackStateData trackState = player.data.stateData.GetTrackStateDataByID(level.trackID);
         trackState.state = TrackState.Complete.ToString();
 
+        int count = prize.bundledCurrencies.Count;
         prize.bundledCurrencies.ForEach(c => {
 
             player.currencies.IncreaseCurrency(c);
             CurrencyService.IncreaseCurrency(c.code, c.value)
+                           .Then(currency => { if (--count == 0) promise.Resolve(null); })
                            .Catch(promise.Reject);
         });
 

@@ -24,8 +24,9 @@ public static class TutorialDataResetSystem {
     public static Promise Apply (Player player, TutorialData tutorialData) {
 
         // The promise and the counter are static, so overlapping Apply calls share them. The
-        // counter is never reset here.
+        // counter starts again at zero, so a reset whose calls failed leaves nothing behind.
         promise = new Promise();
+        count = 0;
 
         ResetPlayerData(player.data);
         ResetCurrencies(player);

@@ -44,8 +44,9 @@ public class VehicleStatsPanelController : DataBindingMonoBehaviour
         BindField(vehicleStats.Battery, "value", () => ShowBattery(vehicleStats, vehicleStats.Battery, level));
         BindField(level.play.turbo, "value", () => ShowTurbo(level.play.turbo));
 
-        // Turbo is drawn once straight away, because the binding only updates on later changes.
-        // Battery gets no such initial draw here.
+        // Battery and turbo are drawn once straight away, because the bindings only update on
+        // later changes.
+        ShowBattery(vehicleStats, vehicleStats.Battery, level);
         ShowTurbo(level.play.turbo);
     }
 

@@ -224,6 +224,13 @@ public class GarageTests : GameTest
         Assert.Equal(0, Cart.TotalPrice);
         Assert.Contains("\"Rim02\"", ServerData("VehiclesCustomizationsData"));
         Assert.Contains("#0000FF", ServerData("VehiclesCustomizationsData"));
+        // A save the server refuses fails the update.
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", "1");
+        bool failed = false;
+        PlayerVehiclesCustomizationDataUpdateSystem.Apply(Game.player.data, Game.player.customizationData).Catch(ex => failed = true);
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
+        errors.Clear();
+        Assert.True(failed);
 
         // A fitted vinyl is cleared for nothing: an empty part costs nothing.
         Back(Part);
@@ -367,6 +374,14 @@ public class GarageTests : GameTest
         Click(cars[(int)VehicleID.Muscle], "buyButton");
         Assert.False(Game.player.inventory.HasVehicle("Raptor") || Game.player.inventory.HasVehicle("Muscle"));
         Assert.Equal(5000, ServerBalance("CO"));
+
+        // The server lost: nothing is bought or told, and the shop is free again.
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", "1");
+        Click(cars[(int)VehicleID.Raptor], "buyButton");
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
+        errors.Clear();
+        Assert.False(View.loaderController.IsActive || View.notificationsPanelController.IsActive);
+        Assert.False(Game.player.inventory.HasVehicle("Raptor"));
 
         Click(cars[(int)VehicleID.Raptor], "buyButton");
         Assert.True(Game.player.inventory.HasVehicle("Raptor"));

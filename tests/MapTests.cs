@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -89,6 +90,22 @@ public class MapTests : GameTest
         Engine.Run(1);
         Assert.Equal(0, Car.transform.eulerAngles.z, 1);
         Assert.True(Car.IsInPlayState);
+
+        // A phone with a comma decimal separator reads the battery that was saved with a dot.
+        Engine.Step(0.25f);
+        battery = CarStats.Battery.value;
+        Engine.Quit();
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Boot();
+            Assert.Equal(battery, CarStats.Battery.value, 2);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     static CollectableBoxController Box(CollectableBoxType type, int index) => Map.collectablesController.boxControllers.First(b => b.boxData.boxType == type && b.boxData.index == index);
@@ -127,6 +144,10 @@ public class MapTests : GameTest
         RunUntilState("MapPlayState");
         Assert.Equal(new[] { "Standard0" }, Map.collectablesController.boxControllers.Where(b => b.IsActive).Select(b => b.boxData.boxType + "" + b.boxData.index));
         Assert.Equal("1 / 2", Text(Hud, "standardBoxesText"));
+        // The unlocking answers once the server has paid each of the prize's currencies.
+        bool paid = false;
+        CollectableBoxUnlockingSystem.Apply(Game.player, Game.catalog, Box(CollectableBoxType.Standard, 0).boxData).Then(() => paid = true);
+        Assert.True(paid);
     }
 
     [Theory]
@@ -370,6 +391,11 @@ public class MapTests : GameTest
         }
         Assert.Equal(new[] { "Your battery is empty!", "Recharge it in the garage to keep driving.", "No key for me" }, shown);
         RunUntilState("GarageInitState");
+        // The garage's recharges draw the empty battery at once, with no recharge offer there.
+        RunUntilState("GarageState");
+        Click(Get<object>(View.garageScreenController, "vehicleSelectionPanelController"), "rechargeButton");
+        Assert.Equal(MagnitudeUtility.DisplaySecs(0), Get<Text>(View.vehicleStatsPanelController, "batteryValueText").text);
+        Assert.False(recharge.gameObject.activeSelf);
     }
 
     [Fact]

@@ -253,6 +253,10 @@ public class RaceTests : GameTest
         Assert.True(FirstEntry(setupBoard).gameObject.activeInHierarchy);
         Click(TrackPanels[1], "selectButton");
         Assert.False(setupBoard.gameObject.activeSelf);
+        // The grant answers once the server has paid each of the prize's currencies.
+        bool paid = false;
+        TrackCompleteSystem.Apply(Game.player, Game.level, Game.catalog.prizes[0]).Then(item => paid = true);
+        Assert.True(paid);
     }
 
     [Fact]

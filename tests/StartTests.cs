@@ -55,5 +55,16 @@ public class StartTests : GameTest
         Click(View.titleScreenController, "tryToConnectButton");
         RunUntilState("TitleState");
         Assert.False(noConnection.activeSelf);
+
+        // Lost once the player is loaded, while the unfinished tutorial's data is reset: the same.
+        Engine.Quit();
+        HostGame.Start(dataPath);
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", "1");
+        Engine.Run(1);
+        errors.Clear();
+        Assert.Equal("NoConnectionState", HostGame.CurrentStateName);
+        Environment.SetEnvironmentVariable("PLAYFAB_OFFLINE", null);
+        Click(View.titleScreenController, "tryToConnectButton");
+        RunUntilState("TitleState");
     }
 }

@@ -39,7 +39,7 @@ namespace GameStates
 			titleScreenController.Show();
 
             // InitPlayer, and with it the timeout routine, runs only once the tutorial reset
-            // resolves or is not needed. On rejection it is not called.
+            // resolves or is not needed. On rejection the no-connection state follows.
             ApplyTutorialDataResetSystem(InitPlayer);
         }
 
@@ -126,6 +126,8 @@ namespace GameStates
                     .Catch(ex =>
                     {
                         Debug.LogException(new UnityException(ex.Message));
+
+                        gameController.ToNoConnectionState();
                     });
             }
             else

@@ -101,15 +101,15 @@ namespace GameStates
 
             if (VehicleUnlockingSystem.CanApply(game.player, catalogVehicle))
             {
-                // The unlocked notification appears before the unlock completes, and only once the
-                // initial tutorial is done.
-                if (game.player.data.achievementsStateData.IsInitialTutorialComplete)
-                {
-                    ShowVehicleUnlockedNotification(catalogVehicle);
-                }
-
                 VehicleUnlockingSystem.Apply(catalogVehicle).Then(() =>
                 {
+                    // The unlocked notification appears once the unlock completes, and only once
+                    // the initial tutorial is done.
+                    if (game.player.data.achievementsStateData.IsInitialTutorialComplete)
+                    {
+                        ShowVehicleUnlockedNotification(catalogVehicle);
+                    }
+
                     game.level.vehicleID = catalogVehicle.ID;
                     // The bought car is saved as the player's car, as the garage's selection is.
                     game.player.data.stateData.vehicleID = catalogVehicle.ID;
@@ -131,9 +131,9 @@ namespace GameStates
 
                         loaderController.Hide();
 
-                    }).Catch(ex => Debug.LogException(new UnityException(ex.Message)));
+                    }).Catch(ex => { Debug.LogException(new UnityException(ex.Message)); loaderController.Hide(); });
                 })
-                .Catch(ex => Debug.LogException(new UnityException(ex.Message)));
+                .Catch(ex => { Debug.LogException(new UnityException(ex.Message)); loaderController.Hide(); });
             }
             else
             {

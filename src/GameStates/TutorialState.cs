@@ -39,7 +39,8 @@ namespace GameStates
             base.Exit();
 
             // Logged before tutorialScene is cleared below, because the log needs its sceneID.
-            AnalyticsSystem.LogEvent("tutorial_scene_finished", "scene_id", tutorialScene.sceneID.ToString());
+            if (tutorialScene != null)
+                AnalyticsSystem.LogEvent("tutorial_scene_finished", "scene_id", tutorialScene.sceneID.ToString());
 
             tutorialPanelController.Hide();
 

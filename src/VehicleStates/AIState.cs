@@ -182,9 +182,9 @@ namespace VehicleStates
                 }
             }
 
-            // Returns true once 2 seconds have built up. The check below clears the counter at a
-            // speed of 3 or less, so time is kept only between 3 and 5.
-            if (reverseTime >= 2f)
+            // Returns true from 2 seconds of built-up time until 4, when the counter clears. The
+            // check below clears it at a speed of 3 or less, so time is kept only between 3 and 5.
+            if (reverseTime >= 2f && reverseTime < 4f)
             {
                 return true;
             }
