@@ -111,7 +111,8 @@ public class SettingsPanelController : BaseMonoBehaviour
     {
         SingletonScriptableObject<Config>.Instance.settingsData.sfxsMode = (AudioMode)index;
 
-        // Only Off triggers a mute call; selecting any other value does not unmute.
+        // Only Off needs a call, to stop the effects playing now; the audio system reads the mode
+        // before each effect, so On plays them again.
         if (SingletonScriptableObject<Config>.Instance.settingsData.sfxsMode == AudioMode.Off)
         {
             MonoBehaviourSingleton<AudioSystem>.Instance.MuteSFXs();
