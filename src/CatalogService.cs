@@ -102,18 +102,18 @@ public static class CatalogService
             break;
 
           case ItemClass.VehicleCustomization:
-            catalog.customizations.Add(parsedCatalogItem as CatalogItem);
+            catalog.customizations.Add(parsedCatalogItem);
             break;
 
           case ItemClass.VehicleSetup:
-            catalog.setups.Add(parsedCatalogItem as CatalogItem);
+            catalog.setups.Add(parsedCatalogItem);
             break;
 
           case ItemClass.CurrencyBundle:
             catalog.currencyBundles.Add(parsedCatalogItem as CatalogBundle);
             break;
           case ItemClass.VehicleKit:
-            catalog.kits.Add(parsedCatalogItem as CatalogItem);
+            catalog.kits.Add(parsedCatalogItem);
             break;
 
           case ItemClass.StatBundle:

@@ -61,7 +61,7 @@ public static class InitialTutorialSkipSystem
 
     private static void ResetCoins(Player player)
     {
-        CurrencyService.SubstractCurrency(global::CurrencyCode.CO, player.currencies.coins.value);
+        CurrencyService.SubstractCurrency(CurrencyCode.CO, player.currencies.coins.value);
         player.currencies.coins.SetValue(0);
     }
 }

@@ -204,7 +204,7 @@ public class ResourcesSystem : ScriptableObject {
 
     public Sprite GetStatBundleIconByID (string statBundleID) {
 
-        Sprite spriteToReturn = statBundleIcons.FirstOrDefault(s => s.name.Equals("Icon" + statBundleID.ToString()));
+        Sprite spriteToReturn = statBundleIcons.FirstOrDefault(s => s.name.Equals("Icon" + statBundleID));
 
         spriteToReturn = spriteToReturn == null ? statBundleIcons.FirstOrDefault() : spriteToReturn;
 
@@ -216,7 +216,7 @@ public class ResourcesSystem : ScriptableObject {
     /// </summary>
     public Sprite GetTrackIconByID (string trackID) {
 
-        Sprite spriteToReturn = trackIcons.FirstOrDefault(s => s.name.Equals(trackID.ToString()));
+        Sprite spriteToReturn = trackIcons.FirstOrDefault(s => s.name.Equals(trackID));
 
         spriteToReturn = spriteToReturn == null ? trackIcons.FirstOrDefault() : spriteToReturn;
 
@@ -228,7 +228,7 @@ public class ResourcesSystem : ScriptableObject {
     /// </summary>
     public Sprite GetTutorialIconByID (string iconID) {
 
-        Sprite spriteToReturn = tutorialIcons.FirstOrDefault(s => s.name.Equals("TutorialIcon" + iconID.ToString()));
+        Sprite spriteToReturn = tutorialIcons.FirstOrDefault(s => s.name.Equals("TutorialIcon" + iconID));
 
         spriteToReturn = spriteToReturn == null ? tutorialIcons.FirstOrDefault() : spriteToReturn;
 

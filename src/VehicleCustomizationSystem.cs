@@ -21,9 +21,9 @@ public static class VehicleCustomizationSystem
         count = 0;
         promise = new Promise();
 
-        player.currencies.coins.SubstractValue((int)cart.TotalPrice);
+        player.currencies.coins.SubstractValue(cart.TotalPrice);
 
-       CurrencyService.SubstractCurrency(CurrencyCode.CO,(int)cart.TotalPrice).Then( c => { Resolve();  }).Catch(promise.Reject);
+       CurrencyService.SubstractCurrency(CurrencyCode.CO,cart.TotalPrice).Then( c => { Resolve();  }).Catch(promise.Reject);
 
         //update game cached customization data
         player.customizationData.SetVehicleData(cart.currentVehicleData);

@@ -87,10 +87,10 @@ namespace GameStates
             if (game.player.inventory.HasVehicles)
             {
                 levelController.vehiclesController.Show(game.level.vehicleID, currentVehicleData);
-                // Spot ID 0 places the vehicle at the map's first spawn point, and any other spot
+                // Spot ID None places the vehicle at the map's first spawn point, and any other spot
                 // at that spot's exit point. The cast requires the current stage controller to be
                 // a StageMapController.
-                currentVehicleController.ToIdleState(((int)game.player.data.stateData.mapSpotID == 0) ? currentStageController.spawnPoints[0] : (currentStageController as StageMapController).GetMapSpotControllerByMapSpotID(game.player.data.stateData.mapSpotID).exitPoint);
+                currentVehicleController.ToIdleState((game.player.data.stateData.mapSpotID == MapSpotID.None) ? currentStageController.spawnPoints[0] : (currentStageController as StageMapController).GetMapSpotControllerByMapSpotID(game.player.data.stateData.mapSpotID).exitPoint);
             }
         }
     }
