@@ -9,7 +9,7 @@ public static class CheckpointsCountSystem
 
     public static void Apply(CheckpointsData checkpointsData)
     {
-        checkpointsData.DecreaseRemainingTime(Time.deltaTime * 1000);
+        checkpointsData.DecreaseRemainingTime(Time.deltaTime * MagnitudeUtility.MILLIS_PER_SEC);
     }
 
     public static void OnCheckpointCollected(CheckpointsData checkpointsData)

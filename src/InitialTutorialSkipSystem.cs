@@ -45,7 +45,7 @@ public static class InitialTutorialSkipSystem
         // enable initial kit and vinyl customization
 
         Stat nitroCustomization = new Stat(StatID.Kit.ToString());
-        nitroCustomization.SetInitialValue(1);
+        nitroCustomization.SetInitialValue((int)VehicleKitID.NitroKit);
 
         VehicleCustomization vinyl = new VehicleCustomization(VehicleCustomizationID.Vinyl.ToString());
         vinyl.partID = PartID.Vinyl.ToString();

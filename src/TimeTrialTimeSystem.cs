@@ -11,6 +11,6 @@ public class TimeTrialTimeSystem : MonoBehaviour
   
     public static void Apply(TimeTrialData timeTrialData)
     {
-        timeTrialData.IncreaseCurrentLapTime(Time.deltaTime * 1000);
+        timeTrialData.IncreaseCurrentLapTime(Time.deltaTime * MagnitudeUtility.MILLIS_PER_SEC);
     }
 }
