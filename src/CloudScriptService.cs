@@ -23,15 +23,13 @@ public static class CloudScriptService
       {
         try
         {
-          var FunctionResult = result.FunctionResult;
-
           if (result.Error != null)
           {
             promise.Reject(new System.Exception(result.Error.Message));
           }
           else
           {
-            promise.Resolve(FunctionResult);
+            promise.Resolve(result.FunctionResult);
           }
         }
         catch (System.Exception ex)
