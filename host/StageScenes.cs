@@ -95,11 +95,11 @@ public static class StageScenes
             track.spawnPoints[i].rotation = waypoints[0].rotation;
         }
         var points = new List<TrackPointController>();
-        foreach (var (type, waypoint) in new[] { (TrackPointType.Start, waypoints.Count - 1), (TrackPointType.FinishLine, 0), (TrackPointType.Checkpoint, 2), (TrackPointType.Checkpoint, 5) })
+        foreach (var (type, waypointIndex) in new[] { (TrackPointType.Start, waypoints.Count - 1), (TrackPointType.FinishLine, 0), (TrackPointType.Checkpoint, 2), (TrackPointType.Checkpoint, 5) })
         {
             var point = Point(type.ToString(), track.transform);
             point.trackPointType = type;
-            point.transform.position = waypoints[waypoint].position;
+            point.transform.position = waypoints[waypointIndex].position;
             points.Add(point);
         }
         BootScene.Set(track, "trackPointControllers", points);

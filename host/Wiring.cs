@@ -88,11 +88,11 @@ public class Wiring
 
             if (value is IList list && list.Count == 0 && listSizes.TryGetValue(key, out int size))
             {
-                Type item = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
-                var items = Enumerable.Range(0, size).Select(i => Reference(item, field.Name + i, parent, path, key)).ToList();
+                Type itemType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+                var items = Enumerable.Range(0, size).Select(i => Reference(itemType, field.Name + i, parent, path, key)).ToList();
                 if (type.IsArray)
                 {
-                    var array = Array.CreateInstance(item, size);
+                    var array = Array.CreateInstance(itemType, size);
                     for (int i = 0; i < size; i++) array.SetValue(items[i], i);
                     field.SetValue(component, array);
                 }

@@ -60,7 +60,7 @@ public class GaragePartCustomizationPanelController : BaseMonoBehaviour
             Button partButton = partButtons[i];
 
             partButton.gameObject.SetActive(true);
-            partButton.GetComponent<Image>().sprite = ResourcesSystem.Instance.SpriteGetPartSpriteByID(part.partID.ToString(), part.id);
+            partButton.GetComponent<Image>().sprite = ResourcesSystem.Instance.GetPartSpriteByID(part.partID.ToString(), part.id);
             partButton.interactable = part.id != vehicleCustomization.value;
             partButton.onClick.RemoveAllListeners();
             partButton.onClick.AddListener(() => OnPartButtonClick(part));

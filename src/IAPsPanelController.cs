@@ -96,14 +96,14 @@ public class IAPsPanelController : DataBindingMonoBehaviour
 		// Display order: coin bundles (by first bundled currency), then IAP items by bundled value
 		// ascending, then XP bundles above the player's XP. E.g. with XP 1200, a 1000 bundle is
 		// left out and 1500 and 3000 follow in that order.
-		var list1 = catalog.currencyBundles.Where(bundle => bundle.bundledCurrencies.First().code == CurrencyCode.CO).Cast<CatalogItem>();
-		items.AddRange(list1);
+		var coinBundles = catalog.currencyBundles.Where(bundle => bundle.bundledCurrencies.First().code == CurrencyCode.CO).Cast<CatalogItem>();
+		items.AddRange(coinBundles);
 
-		var list2 = catalog.iapItems.OrderBy(item => item.BundledCurrency.value).Cast<CatalogItem>();
-		items.AddRange(list2);
+		var iapItems = catalog.iapItems.OrderBy(item => item.BundledCurrency.value).Cast<CatalogItem>();
+		items.AddRange(iapItems);
 
-		var list3 = catalog.currencyBundles.Where(i => i.BundledCurrency.code == CurrencyCode.XP && i.BundledCurrency.value > player.currencies.xp.value).OrderBy(item => item.BundledCurrency.value).Cast<CatalogItem>();
-		items.AddRange(list3);
+		var xpBundles = catalog.currencyBundles.Where(i => i.BundledCurrency.code == CurrencyCode.XP && i.BundledCurrency.value > player.currencies.xp.value).OrderBy(item => item.BundledCurrency.value).Cast<CatalogItem>();
+		items.AddRange(xpBundles);
 
 		ShowPanels(items.ToList());				
 	}

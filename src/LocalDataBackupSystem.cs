@@ -5,8 +5,8 @@ public static class LocalDataBackupSystem
 {
     private const string PLAYER_COINS_KEY = "PlayerConis";
     private const string PLAYER_POINTS_KEY = "PlayerPoints";
-    private const string DISTANCE_TRAVELLED_KEY_1 = "DistanceTravelled";
-    private const string DISTANCE_TRAVELLED_KEY_2 = "TotalDistance";
+    private const string DISTANCE_TRAVELLED_KEY = "DistanceTravelled";
+    private const string TOTAL_DISTANCE_KEY = "TotalDistance";
     private const string RC_CLASSIC_KEY = "RC_Classic";
     private const string RC_RAPTOR_KEY = "RC_Paptor";
     private const string RC_NAKED_KEY = "RC_Naked";
@@ -27,7 +27,7 @@ public static class LocalDataBackupSystem
     public static void Apply(Player player)
     {
         int coins = PlayerPrefs.GetInt(PLAYER_COINS_KEY);
-        int totalDistance = (int) PlayerPrefs.GetFloat(DISTANCE_TRAVELLED_KEY_1);
+        int totalDistance = (int) PlayerPrefs.GetFloat(DISTANCE_TRAVELLED_KEY);
 
         Action<Exception> handleError = (Exception ex) =>
         {

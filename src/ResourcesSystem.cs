@@ -119,7 +119,7 @@ public class ResourcesSystem : ScriptableObject {
     /// <summary>
     /// Dispatches on the part name. An unknown part yields null.
     /// </summary>
-    public Sprite SpriteGetPartSpriteByID (string partID, string id) {
+    public Sprite GetPartSpriteByID (string partID, string id) {
 
         if (partID == PartID.Spoiler.ToString()) {
 

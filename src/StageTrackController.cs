@@ -40,7 +40,7 @@ public class StageTrackController : StageController
         base.Hide();
 
         // Hides every track, not only the current one.
-        trackControllers.ForEach(stageController => stageController.Hide());
+        trackControllers.ForEach(trackController => trackController.Hide());
     }
 
     public TrackController GetTrackControllerByTrackID(TrackID trackID)

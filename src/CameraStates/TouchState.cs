@@ -123,9 +123,9 @@ namespace CameraStates
 		/// </summary>
 		private void SetVehiclePosition()
 		{
-			var vector3 = cameraTargetComponent.GetCameraTransposerOffsetPositionByCameraMode(CameraMode.Touch);
-			touchFreeLookCamera.m_YAxis.Value = vector3.y;
-			touchFreeLookCamera.m_XAxis.Value = vector3.x;
+			var touchOffset = cameraTargetComponent.GetCameraTransposerOffsetPositionByCameraMode(CameraMode.Touch);
+			touchFreeLookCamera.m_YAxis.Value = touchOffset.y;
+			touchFreeLookCamera.m_XAxis.Value = touchOffset.x;
 		}
 	}
 }
